@@ -1,0 +1,9 @@
+namespace baselogic
+{
+    /// <summary>
+    /// Dataclasses_T sorting routine.
+    /// </summary>
+    internal class Sorter
+    {
+    }
+}

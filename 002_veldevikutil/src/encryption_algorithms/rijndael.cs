@@ -1,0 +1,174 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace veldevik.util.encryption_algorithms
+{
+  sealed class rijndael : CryptoBase
+  {
+    RijndaelManaged m_rijndaelManaged = new RijndaelManaged();
+
+    public rijndael() : base("rijndael")
+    {
+    }
+
+    #region CryptoBase Members
+
+    public override string Encrypt(string a_plainString)
+    {
+      ICryptoTransform ict = CreateEncryptor();
+
+      MemoryStream ms = new MemoryStream(a_plainString.Length * 2);
+      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+
+      byte[] val = System.Text.Encoding.UTF8.GetBytes(a_plainString);
+
+      cs.Write(val, 0, val.Length);
+      cs.FlushFinalBlock();
+
+      byte[] encVal = new byte[ms.Length];
+      ms.Position = 0;
+      ms.Read(encVal, 0, (int)ms.Length);
+
+      cs.Close();
+      ms.Close();
+
+      return Convert.ToBase64String(encVal);
+    }
+
+    public override string Decrypt(string a_encString)
+    {
+      ICryptoTransform ict = CreateDecryptor();
+
+      byte[] encVal = Convert.FromBase64String(a_encString);
+
+      MemoryStream ms = new MemoryStream(a_encString.Length);
+      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+      cs.Write(encVal, 0, encVal.Length);
+      cs.FlushFinalBlock();
+
+      byte[] desVal = new byte[ms.Length];
+      ms.Position = 0;
+      ms.Read(desVal, 0, (int)ms.Length);
+
+      cs.Close();
+
+      return System.Text.Encoding.UTF8.GetString(desVal);
+    }
+
+    public override object Encrypt(object serializableObject)
+    {
+      BinaryFormatter bf = new BinaryFormatter();
+
+      MemoryStream ms = new MemoryStream();
+      bf.Serialize(ms, serializableObject);
+
+      byte[] bytes = new byte[ms.Length];
+
+      ms.Position = 0;
+      ms.Read(bytes, 0, (int)ms.Length);
+      ms.Close();
+
+      ms = new MemoryStream();
+      ICryptoTransform ict = CreateEncryptor();
+      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+
+      cs.Write(bytes, 0, bytes.Length);
+      cs.FlushFinalBlock();
+
+      byte[] encryptedBytes = new byte[ms.Length];
+      ms.Position = 0;
+      ms.Read(encryptedBytes, 0, (int)ms.Length);
+      cs.Close();
+      ms.Close();
+
+      return encryptedBytes;
+    }
+
+    public override object Decrypt(object encryptedObject)
+    {
+      ICryptoTransform ict = CreateDecryptor();
+      byte[] encryptedBytes = (byte[])Convert.ChangeType(encryptedObject, typeof(byte[]));
+
+      MemoryStream ms = new MemoryStream(encryptedBytes.Length);
+      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+      cs.Write(encryptedBytes, 0, encryptedBytes.Length);
+      cs.FlushFinalBlock();
+
+      ms.Position = 0;
+
+      BinaryFormatter bf = new BinaryFormatter();
+      object desObject = bf.Deserialize(ms);
+
+      cs.Close();
+      return desObject;
+    }
+
+    public override void Encrypt(FileInfo sourceFile, FileInfo destFile)
+    {
+      this.Encrypt(sourceFile, destFile, CreateEncryptor());
+    }
+
+    public override void Decrypt(FileInfo sourceFile, FileInfo destFile)
+    {
+      base.Decrypt(sourceFile, destFile, CreateDecryptor());
+    }
+
+    #endregion
+
+    #region Encryptor/Decryptor Creation
+    public override ICryptoTransform CreateDecryptor(byte[] rgbKey, byte[] rgbIV)
+    {
+      return this.m_rijndaelManaged.CreateDecryptor(rgbKey, rgbIV);
+    }
+
+    private ICryptoTransform CreateDecryptor()
+    {
+      switch (this.KeyType)
+      {
+        case Enums.KeyType.Certificate:
+          string publicKeyString = Certificate.GetPublicKeyString();
+          byte[] saltValueAsArray = System.Text.Encoding.UTF8.GetBytes(publicKeyString.Length.ToString());
+
+          PasswordDeriveBytes pdb = new PasswordDeriveBytes(publicKeyString, saltValueAsArray);
+
+          return this.CreateDecryptor(pdb.GetBytes(32), pdb.GetBytes(16));
+        default:
+          byte[] saltValueAsArray1 = System.Text.Encoding.UTF8.GetBytes(this.Password.Length.ToString());
+
+          PasswordDeriveBytes pdb1 = new PasswordDeriveBytes(this.Password, saltValueAsArray1);
+
+          return this.CreateDecryptor(pdb1.GetBytes(32), pdb1.GetBytes(16));
+      }
+    }
+
+    public override ICryptoTransform CreateEncryptor(byte[] rgbKey, byte[] rgbIV)
+    {
+      return this.m_rijndaelManaged.CreateEncryptor(rgbKey, rgbIV);
+    }
+
+    private ICryptoTransform CreateEncryptor()
+    {
+      switch (this.KeyType)
+      {
+        case Enums.KeyType.Certificate:
+          string publicKeyString = Certificate.GetPublicKeyString();
+          byte[] saltValueAsArray = System.Text.Encoding.UTF8.GetBytes(publicKeyString.Length.ToString());
+
+          PasswordDeriveBytes pdb = new PasswordDeriveBytes(publicKeyString, saltValueAsArray);
+
+          return this.CreateEncryptor(pdb.GetBytes(32), pdb.GetBytes(16));
+        default:
+          byte[] saltValueAsArray1 = System.Text.Encoding.UTF8.GetBytes(this.Password.Length.ToString());
+
+          PasswordDeriveBytes pdb1 = new PasswordDeriveBytes(this.Password, saltValueAsArray1);
+
+          return this.CreateEncryptor(pdb1.GetBytes(32), pdb1.GetBytes(16));
+      }
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,76 @@
+using Db4objects.Db4o;
+using Db4objects.Db4o.Config;
+using ns.dataaccess;
+
+namespace ns.dataaccess
+{
+    public abstract class DataAccessBase
+    {
+        #region variables
+        private string m_DataBaseFile;
+        /// <summary>
+        /// Static, so every data access object shares one container; opening a new one replaces the
+        /// container used by all existing instances.
+        /// </summary>
+        protected static IObjectContainer m_DataConnection;
+        #endregion 
+        #region constructors
+        protected DataAccessBase(string a_DatabaseFile)
+        {
+            m_DataBaseFile = a_DatabaseFile;
+            // A second open on the same file would replace the shared container, so any earlier
+            // container is closed first.
+            if (m_DataConnection != null)
+            {
+                this.Close();
+            }
+            // Turns off file locking globally before opening, so this takes effect for every later
+            // OpenFile call.
+            Db4oFactory.Configure().LockDatabaseFile(false);
+            this.Open();
+        }
+        /// <summary>
+        /// Adopts an existing container without opening a file; DataBaseFile stays null, so Open
+        /// would not work on this instance.
+        /// </summary>
+        protected internal DataAccessBase(IObjectContainer a_Connection)
+        {
+            m_DataConnection = a_Connection;
+        }
+
+        #endregion 
+        #region properties
+        public string DataBaseFile { get { return m_DataBaseFile; } }
+        #endregion 
+        #region methods
+        public virtual void Close()
+        {
+            m_DataConnection.Close();
+        }
+
+        public virtual void Open()
+        {
+            m_DataConnection = Db4oFactory.OpenFile(m_DataBaseFile);
+        }
+        #endregion
+        #region convenience methods
+        public DatabaseConnectionState ConnectionState {
+            get
+            {
+                // Throws if no container was ever opened, because the shared field is still null.
+                if (m_DataConnection.Ext().IsClosed())
+                {
+                    return DatabaseConnectionState.Closed;
+                }
+                return DatabaseConnectionState.Open;
+            }
+        }
+        #endregion  
+    }
+
+    public enum DatabaseConnectionState
+    {
+        Open = 0,
+        Closed = 1
+    }
+}
