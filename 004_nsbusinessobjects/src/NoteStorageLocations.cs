@@ -9,7 +9,7 @@ namespace ns.businessobjects
         /// Database is the first member, so a note whose location is never set has this value.
         /// </summary>
         Database,
-        File
+        FileSystem
     }
 
 }

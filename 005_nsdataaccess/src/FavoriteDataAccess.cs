@@ -12,12 +12,12 @@ namespace ns.dataaccess
         public FavoriteDataAccess(string a_DatabaseFile) : base(a_DatabaseFile) { }
         public void  Save(Favorite a_Favorite)
         {
-            m_DataConnection.Set(a_Favorite);
+            m_DataConnection.Store(a_Favorite);
             m_DataConnection.Commit();
         }
         public BusinessObjectCollection<Favorite> GetAll()
         {
-            IObjectSet result = m_DataConnection.Get(typeof(Favorite));
+            IObjectSet result = m_DataConnection.QueryByExample(typeof(Favorite));
             BusinessObjectCollection<Favorite> resultCollection = new BusinessObjectCollection<Favorite>();
             foreach(Favorite fav in result)
             {

@@ -25,7 +25,7 @@ namespace ns.dataaccess
             try
             {
                 //SaveToDB
-                if (note.StoreLocation == NoteStorageLocations.db40) 
+                if (note.StoreLocation == NoteStorageLocations.Database) 
                 {
                     // Notes are keyed by Name: an existing note with that name is updated in place
                     // instead of storing a duplicate.
@@ -38,11 +38,11 @@ namespace ns.dataaccess
                         updateNote.Body = note.Body;
                         updateNote.LanguageSettings = note.LanguageSettings;
                         updateNote.Modified = note.Modified;
-                        m_DataConnection.Set(updateNote);
+                        m_DataConnection.Store(updateNote);
                     }
                     else
                     {
-                        m_DataConnection.Set(note);
+                        m_DataConnection.Store(note);
                     }
                     m_DataConnection.Commit();
                 }
@@ -74,7 +74,7 @@ namespace ns.dataaccess
         }
         public void Delete(Note note)
         {
-            if (note.StoreLocation == NoteStorageLocations.db40) 
+            if (note.StoreLocation == NoteStorageLocations.Database) 
             {
                 note.MarkedForDeletion = true;
                 note.IsPersisted = false;
@@ -100,7 +100,7 @@ namespace ns.dataaccess
         public BusinessObjectCollection<Note> Get()
         {
             BusinessObjectCollection<Note> resultCollection = new BusinessObjectCollection<Note>();
-            IObjectSet result = m_DataConnection.Get(typeof(Note));
+            IObjectSet result = m_DataConnection.QueryByExample(typeof(Note));
             foreach (Note note in result)
             {
                 note.IsPersisted = true;
@@ -126,7 +126,7 @@ namespace ns.dataaccess
         {
             Note result = null;
             // File-system notes always return null here; use Get(string) for those.
-            if (note.StoreLocation == NoteStorageLocations.db40) 
+            if (note.StoreLocation == NoteStorageLocations.Database) 
             {
                 IList<Note> resultCollection = Get(note, new string[] { FilterByPropertyName});
                 result = resultCollection.Count > 0 ? resultCollection[0] : null;
