@@ -69,11 +69,20 @@ namespace nsquared.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form.Modal && form.Visible && !m_Seen.Contains(form) && m_Answers.Count > 0)
+                if (form.Modal && form.Visible && !m_Seen.Contains(form))
                 {
                     m_Seen.Add(form);
                     Captions.Add(form.Text);
-                    m_Answers.Dequeue()(form);
+                    if (m_Answers.Count > 0)
+                    {
+                        // Run after this tick, so that a dialog the answer opens gets its own answer.
+                        form.BeginInvoke(m_Answers.Dequeue(), form);
+                    }
+                    else
+                    {
+                        // A dialog the test did not expect is cancelled, so the test fails instead of hanging.
+                        form.DialogResult = DialogResult.Cancel;
+                    }
                 }
             }
         }
@@ -93,6 +102,44 @@ namespace nsquared.Tests
         {
             a_Form.GetType().GetMethod(a_Handler, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(a_Form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Opens the main window as the program does, with no note files named.</summary>
+        public MainForm Start()
+        {
+            var form = new MainForm(new string[0]);
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static TabControl Tabs(MainForm a_Form)
+        {
+            return Field<TabControl>(a_Form, "tcNotesPane");
+        }
+
+        public static RichTextBox Editor(MainForm a_Form)
+        {
+            return (RichTextBox)Tabs(a_Form).SelectedTab.Controls[0];
+        }
+
+        public static ns.businessobjects.Note CurrentNote(MainForm a_Form)
+        {
+            return (ns.businessobjects.Note)Tabs(a_Form).SelectedTab.Tag;
+        }
+
+        /// <summary>Picks the last tab, types into its editor and leaves it, as a user moving on does.</summary>
+        public static void Edit(MainForm a_Form, string a_Text)
+        {
+            Tabs(a_Form).SelectedIndex = Tabs(a_Form).TabCount - 1;
+            Editor(a_Form).Text = a_Text;
+            Editor(a_Form).DataBindings[0].WriteValue();
+        }
+
+        /// <summary>The notes stored in the current database, read through a data access object of its own.</summary>
+        public ns.dataaccess.NoteDataAccess Database()
+        {
+            return new ns.dataaccess.NoteDataAccess(new nsquaredSettings().DefaultDatabaseName);
         }
 
         public static void Pump()

@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace n_squared
@@ -236,14 +237,15 @@ namespace n_squared
         }
 
         /// <summary>
-        /// Passed to GetUserInput as a regular expression. Every character is escaped so none of
-        /// them acts as a regex operator.
+        /// Passed to GetUserInput as a regular expression: a character class, so a name holding any
+        /// one of these characters matches. Every character is escaped so none of them acts as a
+        /// regex operator.
         /// </summary>
         string UnsupportedFileCharacters
         {
             get
             {
-                return "\\\\/\\:\\*\\?\\\"\\<\\>\\|";
+                return "[\\\\/\\:\\*\\?\\\"\\<\\>\\|]";
             }
         }
 
@@ -799,8 +801,9 @@ namespace n_squared
         /// </summary>
         void CloseAllNotes()
         {
-            //loop through the open tabpages and close the tab.
-            foreach (TabPage page in tcNotesPane.TabPages)
+            //loop through a copy of the open tabpages and close the tab; the live collection shrinks
+            //as tabs are removed.
+            foreach (TabPage page in tcNotesPane.TabPages.Cast<TabPage>().ToList())
             {
                 tcNotesPane.SelectedTab = page;
 

@@ -1,0 +1,140 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using n_squared;
+using Xunit;
+
+namespace nsquared.Tests
+{
+    public class NoteTests
+    {
+        [Fact]
+        public void NewNote_RefusesReservedCharactersThenOpensNamedTab()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                bool refused = false;
+                string message = null;
+                ui.Then(f =>
+                {
+                    Ui.Find<TextBox>(f, "tbInput").Text = "a:b";
+                    Ui.Find<Button>(f, "btnOK").PerformClick();
+                    refused = f.Visible && f.DialogResult == DialogResult.None;
+                    message = Ui.Find<Label>(f, "lblValidation").Text;
+                    Ui.Find<TextBox>(f, "tbInput").Text = "plan";
+                    Ui.Find<Button>(f, "btnOK").PerformClick();
+                });
+                Ui.Click(form, "inNewTabToolStripMenuItem_Click");
+                Ui.Click(form, "toolStripButton2_Click");
+
+                Assert.True(refused);
+                Assert.Equal("The name you have entered for the note cannot be saved to the file system.", message);
+                Assert.Equal(new[] { "plan", "text2.txt" }, Ui.Tabs(form).TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal("", Ui.Tabs(form).TabPages[0].Controls[0].Text.Trim());
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SaveNote_AsksNameOfNeverSavedNoteThenUpdatesIt()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                ui.Type("draft").Type("plan");
+                Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+                Ui.Edit(form, "first");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                Ui.Edit(form, "second");
+                Ui.Click(form, "saveNoteToolStripMenuItem1_Click");
+
+                Assert.Equal(0, ui.Pending);
+                Assert.Equal("plan", Ui.Tabs(form).SelectedTab.Text);
+                var stored = ui.Database().Get();
+                Assert.Equal("plan", Assert.Single(stored).Name);
+                Assert.Contains("second", stored[0].Body);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SaveToFileSystem_WritesTheTextToTheChosenFile()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                string file = Path.Combine(ui.Folder, "out.txt");
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "to the disk");
+                ui.Then(f =>
+                {
+                    f.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = file;
+                    f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                }).Press(DialogResult.Yes);
+                Ui.Click(form, "saveNoteToFileSystemToolStripMenuItem_Click");
+
+                Assert.Equal("to the disk", File.ReadAllText(file).TrimEnd());
+                Assert.Equal(file, Ui.Tabs(form).SelectedTab.Text);
+                form.Dispose();
+            }
+        }
+    
+        [Fact]
+        public void SaveAll_SavesEveryOpenNote_AskingNameOfNeverSavedOnes()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "one");
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "two");
+                ui.Type("first").Type("second");
+                Ui.Click(form, "tsbSaveAll_Click");
+
+                Assert.Equal(0, ui.Pending);
+                var stored = ui.Database().Get();
+                Assert.Equal(new[] { "first:one", "second:two" }, stored.Select(n => n.Name + ":" + n.Body.Trim()).OrderBy(x => x));
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void OpenNote_ListsEachSavedNoteOnce_NarrowsByName_AndOpensTheChosen()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                foreach (string name in new[] { "plan", "shopping" })
+                {
+                    ui.Type(name).Type(name);
+                    Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+                    Ui.Edit(form, name + " text");
+                    Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                }
+                ui.Type("");
+                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
+                Ui.Click(form, "closeAllToolStripMenuItem_Click");
+
+                string[] listed = null, narrowed = null;
+                ui.Then(f =>
+                {
+                    var list = Ui.Find<ListBox>(f, "lbNotes");
+                    listed = list.Items.Cast<ns.businessobjects.Note>().Select(n => n.Name).OrderBy(n => n).ToArray();
+                    Ui.Find<TextBox>(f, "tbSearch").Text = "hop";
+                    narrowed = list.Items.Cast<ns.businessobjects.Note>().Select(n => n.Name).ToArray();
+                    list.SelectedIndex = 0;
+                    Ui.Find<Button>(f, "btnOpen").PerformClick();
+                });
+                Ui.Click(form, "tssbOpenNote_Click");
+
+                Assert.Equal(new[] { "plan", "shopping" }, listed);
+                Assert.Equal(new[] { "shopping" }, narrowed);
+                Assert.Equal("shopping", Assert.Single(Ui.Tabs(form).TabPages.Cast<TabPage>()).Text);
+                Assert.Contains("shopping text", Ui.Editor(form).Text);
+                form.Dispose();
+            }
+        }
+    }
+}
