@@ -67,11 +67,7 @@ namespace nsquared.Tests
                 string file = Path.Combine(ui.Folder, "out.txt");
                 Ui.Click(form, "toolStripButton2_Click");
                 Ui.Edit(form, "to the disk");
-                ui.Then(f =>
-                {
-                    f.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = file;
-                    f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                }).Press(DialogResult.Yes);
+                ui.Then(f => ChooseFile(f, file, "Save")).Press(DialogResult.Yes);
                 Ui.Click(form, "saveNoteToFileSystemToolStripMenuItem_Click");
 
                 Assert.Equal("to the disk", File.ReadAllText(file).TrimEnd());
@@ -135,6 +131,113 @@ namespace nsquared.Tests
                 Assert.Contains("shopping text", Ui.Editor(form).Text);
                 form.Dispose();
             }
+        }
+    
+        [Fact]
+        public void Closing_OffersToSaveChangedNotes()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "kept");
+                ui.Press(DialogResult.Yes).Type("kept");
+                Ui.Click(form, "tsbCloseTab_Click");
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "dropped");
+                ui.Press(DialogResult.No);
+                Ui.Click(form, "closeAllToolStripMenuItem_Click");
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "on exit");
+                ui.Press(DialogResult.Yes).Press(DialogResult.Yes).Type("on exit");
+                form.Close();
+
+                Assert.Equal(new[] { "Save Changes?", "Note Name", "Save Changes?", "Close Open Notes", "Save Changes?", "Note Name" }, ui.Captions);
+                Assert.Equal(0, Ui.Tabs(form).TabCount);
+                Assert.Equal(new[] { "kept", "on exit" }, ui.Database().Get().Select(n => n.Name).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void DeleteNote_RemovesTheNoteAndItsFavorites()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                ui.Type("plan").Type("plan").Type("");
+                Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+                Ui.Edit(form, "text");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
+                ui.Press(DialogResult.OK);
+                Ui.Click(form, "tsbDeleteNote_Click");
+
+                Assert.Equal(0, Ui.Tabs(form).TabCount);
+                Assert.Empty(ui.Database().Get());
+                Assert.Empty(new ns.dataaccess.FavoriteDataAccess(new nsquaredSettings().DefaultDatabaseName).GetAll());
+                Assert.Equal(2, Ui.Field<ToolStripMenuItem>(form, "favoritesToolStripMenuItem").DropDownItems.Count);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NewAndOpenDatabase_SwitchTheStatusBarAndAreRemembered()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                string second = Path.Combine(ui.Folder, "second.nsdb");
+                ui.Then(f => ChooseFile(f, second, "Save"));
+                Ui.Click(form, "databaseToolStripMenuItem1_Click");
+                Assert.Equal(second, Ui.Field<ToolStripStatusLabel>(form, "tsslCurrentDatabase").Text);
+
+                string first = new nsquaredSettings().DefaultDatabaseName;
+                Assert.Equal(second, first);
+                string original = Path.Combine(ui.Folder, "notes.nsdb");
+                ui.Then(f => ChooseFile(f, original, "Open"));
+                Ui.Click(form, "databaseToolStripMenuItem2_Click");
+
+                Assert.Equal(original, Ui.Field<ToolStripStatusLabel>(form, "tsslCurrentDatabase").Text);
+                Assert.Equal(original, new nsquaredSettings().DefaultDatabaseName);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Favorites_AddWithBlankName_OpenFromMenu_DeleteByRightClick()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                ui.Type("plan").Type("plan").Type("");
+                Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+                Ui.Edit(form, "text");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
+                Ui.Click(form, "closeAllToolStripMenuItem_Click");
+                form.Dispose();
+
+                form = ui.Start();
+                var menu = Ui.Field<ToolStripMenuItem>(form, "favoritesToolStripMenuItem");
+                var favorite = menu.DropDownItems[2];
+                Assert.Equal("plan", favorite.Text);
+                favorite.PerformClick();
+                Assert.Contains("text", Ui.Editor(form).Text);
+
+                Ui.Field<ToolStripMenuItem>(form, "deleteToolStripMenuItem").Tag = favorite;
+                ui.Press(DialogResult.Yes);
+                Ui.Click(form, "deleteToolStripMenuItem_Click");
+                Assert.Equal(2, menu.DropDownItems.Count);
+                Assert.Empty(new ns.dataaccess.FavoriteDataAccess(new nsquaredSettings().DefaultDatabaseName).GetAll());
+                form.Dispose();
+            }
+        }
+
+        /// <summary>Answers Mono's file dialog: types the path and presses its Open or Save button.</summary>
+        static void ChooseFile(Form a_Dialog, string a_Path, string a_Button)
+        {
+            a_Dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = a_Path;
+            a_Dialog.Controls.OfType<Button>().Single(b => b.Text == a_Button).PerformClick();
         }
     }
 }

@@ -613,6 +613,9 @@ namespace n_squared
 
         void closeNoteToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Focus leaves the editor first: under Mono, removing the page that holds the focus
+            // selects the emptied tab control, which then fails.
+            tcNotesPane.Focus();
             tcNotesPane.TabPages.Remove(tcNotesPane.SelectedTab);
         }
 
@@ -689,6 +692,7 @@ namespace n_squared
                 SaveNote(noteToClose);
             }
 
+            tcNotesPane.Focus();
             tcNotesPane.TabPages.Remove(tcNotesPane.SelectedTab);
         }
 
@@ -813,6 +817,7 @@ namespace n_squared
                     SaveNote(noteToClose);
                 }
 
+                tcNotesPane.Focus();
                 this.tcNotesPane.TabPages.Remove(this.tcNotesPane.SelectedTab);
 
             }
@@ -866,11 +871,12 @@ namespace n_squared
                         TabPage tabPage = tcNotesPane.SelectedTab;
                         crypto.Password = password;
                         RichTextBox rtb = tabPage.Controls[0] as RichTextBox;
-                        // Only FormatException is handled here. The message lists the reasons the
-                        // user is shown.
+                        // Text that is not base64 fails with FormatException; base64 that was not
+                        // encrypted this way, or with another password, fails with
+                        // CryptographicException. The message lists the reasons the user is shown.
                         rtb.Text = rtb.Text.Length > 0 ? crypto.Decrypt(rtb.Text) : string.Empty;
                     }
-                    catch (FormatException)
+                    catch (Exception ex) when (ex is FormatException || ex is System.Security.Cryptography.CryptographicException)
                     {
                         MessageBox.Show("Decrypting the note failed; possible reasons include the note is already decrypted, or a different encryption algorithm was used to encrypt the note",
                             "Decrypt Note Failed",
