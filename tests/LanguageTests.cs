@@ -1,0 +1,83 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using n_squared;
+using ns.businessobjects;
+using Xunit;
+
+namespace nsquared.Tests
+{
+    public class LanguageTests
+    {
+        static ToolStripMenuItem LanguageItem(MainForm a_Form, string a_Name)
+        {
+            return Ui.Field<ToolStripMenuItem>(a_Form, "languagesToolStripMenuItem").DropDownItems
+                .OfType<ToolStripMenuItem>().SingleOrDefault(i => i.Text == a_Name);
+        }
+
+        static void EditLanguages(MainForm a_Form, System.Action<frmAddLanguage> a_Edit)
+        {
+            Ui.Click(a_Form, "addNewToolStripMenuItem_Click");
+            var dialog = Application.OpenForms.OfType<frmAddLanguage>().Single();
+            a_Edit(dialog);
+            Ui.Find<Button>(dialog, "btnSave").PerformClick();
+        }
+
+        static Color ColourAt(RichTextBox a_Editor, string a_Text)
+        {
+            a_Editor.Select(a_Editor.Text.IndexOf(a_Text), a_Text.Length);
+            return a_Editor.SelectionColor;
+        }
+
+        [Fact]
+        public void EditLanguages_ThenPickOne_ColoursTheNote_AndLanguagesLastAfterRestart()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                EditLanguages(form, dialog =>
+                {
+                    Ui.Find<Button>(dialog, "btnAdd").PerformClick();
+                    var c = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
+                    c.LanguageName = "C";
+                    c.Keywords.AddRange(new[] { "int", "return" });
+                    c.CommentChars = "//";
+                    c.KeywordColor = Color.Blue;
+                });
+                Assert.NotNull(LanguageItem(form, "C"));
+
+                Ui.Click(form, "toolStripButton2_Click");
+                var rtb = Ui.Editor(form);
+                rtb.Text = "int x = 42; // answer\nreturn \"hi\";";
+                LanguageItem(form, "C").PerformClick();
+                Assert.Equal(Color.Blue.ToArgb(), ColourAt(rtb, "int").ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), ColourAt(rtb, "return").ToArgb());
+                Assert.Equal(Color.Green.ToArgb(), ColourAt(rtb, "// answer").ToArgb());
+                Assert.Equal(Color.Gray.ToArgb(), ColourAt(rtb, "\"hi\"").ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), ColourAt(rtb, "42").ToArgb());
+
+                Ui.Field<ToolStripMenuItem>(form, "noneToolStripMenuItem").PerformClick();
+                Assert.Equal(rtb.ForeColor.ToArgb(), ColourAt(rtb, "int").ToArgb());
+                Assert.Equal(rtb.ForeColor.ToArgb(), ColourAt(rtb, "42").ToArgb());
+                form.Dispose();
+
+                form = ui.Start();
+                var saved = (SyntaxSettings)LanguageItem(form, "C").Tag;
+                Assert.Equal(new[] { "int", "return" }, saved.Keywords);
+                Assert.Equal(Color.Blue.ToArgb(), saved.KeywordColor.ToArgb());
+                EditLanguages(form, dialog =>
+                {
+                    var list = Ui.Find<ListBox>(dialog, "lbLanguages");
+                    Assert.Equal(1, list.Items.Count);
+                    list.SelectedIndex = 0;
+                    ((SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject).Keywords.Add("while");
+                });
+                form.Dispose();
+
+                form = ui.Start();
+                Assert.Equal(new[] { "int", "return", "while" }, ((SyntaxSettings)LanguageItem(form, "C").Tag).Keywords);
+                form.Dispose();
+            }
+        }
+    }
+}
