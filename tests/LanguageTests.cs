@@ -68,7 +68,7 @@ namespace nsquared.Tests
                 EditLanguages(form, dialog =>
                 {
                     var list = Ui.Find<ListBox>(dialog, "lbLanguages");
-                    Assert.Equal(1, list.Items.Count);
+                    Assert.Single(list.Items);
                     list.SelectedIndex = 0;
                     ((SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject).Keywords.Add("while");
                 });
