@@ -12,20 +12,12 @@ namespace nsquared.Tests
 {
     public class EditingTests
     {
-        static MainForm StartWithNote(Ui a_Ui, string a_Text)
-        {
-            var form = a_Ui.Start();
-            Ui.Click(form, "toolStripButton2_Click");
-            Ui.Edit(form, a_Text);
-            return form;
-        }
-
         [Fact]
         public void Editing_WordWrapCutCopyPasteAndBullets()
         {
             using (var ui = new Ui())
             {
-                var form = StartWithNote(ui, "alpha beta");
+                var form = ui.StartWithNote("alpha beta");
                 var rtb = Ui.Editor(form);
 
                 Ui.Field<ToolStripMenuItem>(form, "wordWrapToolStripMenuItem").PerformClick();
@@ -55,7 +47,7 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = StartWithNote(ui, "ab ab ab");
+                var form = ui.StartWithNote("ab ab ab");
                 var rtb = Ui.Editor(form);
 
                 ui.Type("ab");
@@ -117,7 +109,7 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = StartWithNote(ui, "my secret");
+                var form = ui.StartWithNote("my secret");
                 var rtb = Ui.Editor(form);
                 bool masked = false;
                 ui.Then(f =>
@@ -150,7 +142,7 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = StartWithNote(ui, "print me");
+                var form = ui.StartWithNote("print me");
                 ui.Press(DialogResult.Cancel);
                 Ui.Click(form, "printToolStripMenuItem_Click");
                 Assert.Single(ui.Captions);

@@ -48,9 +48,7 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
-                Ui.Edit(form, "not xml <");
+                var form = ui.StartWithNote("not xml <");
                 ui.Press(DialogResult.OK);
                 Ui.Click(form, "viewAsDataGridToolStripMenuItem_Click");
 

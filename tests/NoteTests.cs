@@ -75,15 +75,13 @@ namespace nsquared.Tests
                 form.Dispose();
             }
         }
-    
+
         [Fact]
         public void SaveAll_SavesEveryOpenNote_AskingNameOfNeverSavedOnes()
         {
             using (var ui = new Ui())
             {
-                var form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
-                Ui.Edit(form, "one");
+                var form = ui.StartWithNote("one");
                 Ui.Click(form, "toolStripButton2_Click");
                 Ui.Edit(form, "two");
                 ui.Type("first").Type("second");
@@ -132,15 +130,13 @@ namespace nsquared.Tests
                 form.Dispose();
             }
         }
-    
+
         [Fact]
         public void Closing_OffersToSaveChangedNotes()
         {
             using (var ui = new Ui())
             {
-                var form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
-                Ui.Edit(form, "kept");
+                var form = ui.StartWithNote("kept");
                 ui.Press(DialogResult.Yes).Type("kept");
                 Ui.Click(form, "tsbCloseTab_Click");
                 Ui.Click(form, "toolStripButton2_Click");

@@ -113,6 +113,15 @@ namespace nsquared.Tests
             return form;
         }
 
+        /// <summary>Opens the main window with one new tab holding the text.</summary>
+        public MainForm StartWithNote(string a_Text)
+        {
+            var form = Start();
+            Click(form, "toolStripButton2_Click");
+            Edit(form, a_Text);
+            return form;
+        }
+
         public static TabControl Tabs(MainForm a_Form)
         {
             return Field<TabControl>(a_Form, "tcNotesPane");
