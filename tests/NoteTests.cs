@@ -63,10 +63,8 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = ui.Start();
+                var form = ui.StartWithNote("to the disk");
                 string file = Path.Combine(ui.Folder, "out.txt");
-                Ui.Click(form, "toolStripButton2_Click");
-                Ui.Edit(form, "to the disk");
                 ui.Then(f => ChooseFile(f, file, "Save")).Press(DialogResult.Yes);
                 Ui.Click(form, "saveNoteToFileSystemToolStripMenuItem_Click");
 

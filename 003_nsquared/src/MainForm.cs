@@ -692,8 +692,7 @@ namespace n_squared
                 SaveNote(noteToClose);
             }
 
-            tcNotesPane.Focus();
-            tcNotesPane.TabPages.Remove(tcNotesPane.SelectedTab);
+            closeNoteToolStripMenuItem_Click(sender, e);
         }
 
         void aboutNoteSakeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -817,8 +816,7 @@ namespace n_squared
                     SaveNote(noteToClose);
                 }
 
-                tcNotesPane.Focus();
-                this.tcNotesPane.TabPages.Remove(this.tcNotesPane.SelectedTab);
+                closeNoteToolStripMenuItem_Click(this, EventArgs.Empty);
 
             }
         }
