@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,27 +42,31 @@ namespace nsquared.Tests
                 form.Dispose();
             }
         }
-            [Fact]
-        public void Options_AreSavedAndShownAgain()
+        [Fact]
+        public void Options_AfterTheFirstStart_ShowTheDefaults_ThenAreSavedAndShownAgain()
         {
-            using (var ui = new Ui())
+            using (var ui = new Ui(a_DatabaseExists: false, a_FirstStart: true))
             {
+                ui.Press(DialogResult.OK);
                 var form = new MainForm(new string[0]);
+                string[] shown = null;
+                Action<Form> readShown = f => shown = new[] { Ui.Find<TextBox>(f, "tbDatabaseName").Text,
+                    Ui.Find<ComboBox>(f, "cbDefaultStorageType").SelectedItem.ToString(),
+                    Ui.Find<ComboBox>(f, "cbDefaultEncryptionAlgorithm").Text };
                 ui.Then(f =>
                 {
+                    readShown(f);
                     Ui.Find<TextBox>(f, "tbDatabaseName").Text = "other.nsdb";
                     Ui.Find<ComboBox>(f, "cbDefaultStorageType").SelectedItem = ns.businessobjects.NoteStorageLocations.FileSystem;
                     Ui.Find<ComboBox>(f, "cbDefaultEncryptionAlgorithm").Text = "TripleDES";
                     Ui.Find<Button>(f, "btnSave").PerformClick();
                 });
                 Ui.Click(form, "optionsToolStripMenuItem_Click");
+                Assert.Equal(new[] { "default1.nsdb", "Database", "Rijndael" }, shown);
 
-                string[] shown = null;
                 ui.Then(f =>
                 {
-                    shown = new[] { Ui.Find<TextBox>(f, "tbDatabaseName").Text,
-                        Ui.Find<ComboBox>(f, "cbDefaultStorageType").SelectedItem.ToString(),
-                        Ui.Find<ComboBox>(f, "cbDefaultEncryptionAlgorithm").Text };
+                    readShown(f);
                     Ui.Find<Button>(f, "btnCancel").PerformClick();
                 });
                 Ui.Click(form, "optionsToolStripMenuItem_Click");

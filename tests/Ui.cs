@@ -23,16 +23,32 @@ namespace nsquared.Tests
         public readonly List<string> Captions = new List<string>();
         public readonly string Folder;
 
-        public Ui(bool a_DatabaseExists = true)
+        /// <param name="a_FirstStart">no settings file, as on the program's very first start</param>
+        public Ui(bool a_DatabaseExists = true, bool a_FirstStart = false)
         {
             Folder = Path.Combine(Path.GetTempPath(), "nsq" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
             var settings = new nsquaredSettings();
-            settings.DefaultDatabaseName = Path.Combine(Folder, "notes.nsdb");
-            settings.DefaultEncryptionAlgorithm = "Rijndael";
-            settings.DefaultStorageType = "Database";
-            settings.Save();
+            if (a_FirstStart)
+            {
+                // Mono keeps them in <local data>/<company>/<product>_<evidence>/user.config.
+                string data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                foreach (string company in Directory.Exists(data) ? Directory.GetDirectories(data) : new string[0])
+                {
+                    foreach (string product in Directory.GetDirectories(company, "nsquared.Tests_*"))
+                    {
+                        Directory.Delete(product, true);
+                    }
+                }
+            }
+            else
+            {
+                settings.DefaultDatabaseName = Path.Combine(Folder, "notes.nsdb");
+                settings.DefaultEncryptionAlgorithm = "Rijndael";
+                settings.DefaultStorageType = "Database";
+                settings.Save();
+            }
             if (a_DatabaseExists)
             {
                 File.WriteAllBytes(settings.DefaultDatabaseName, new byte[0]);

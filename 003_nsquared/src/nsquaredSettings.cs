@@ -27,5 +27,18 @@ namespace n_squared
             get { return (string)this["DefaultStorageType"]; }
             set { this["DefaultStorageType"] = value; }
         }
+
+        /// <summary>
+        /// Sets every setting to its own value before saving: Mono writes a setting that was
+        /// never set as empty.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
     }
 }
