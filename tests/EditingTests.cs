@@ -43,11 +43,11 @@ namespace nsquared.Tests
         }
 
         [Fact]
-        public void Find_FindNext_AndReplace_ActOnTheCurrentNote()
+        public void Find_FindNext_AfterASecondFindToo_AndReplace_ActOnTheCurrentNote()
         {
             using (var ui = new Ui())
             {
-                var form = ui.StartWithNote("ab ab ab");
+                var form = ui.StartWithNote("ab ab ab cd cd");
                 var rtb = Ui.Editor(form);
 
                 ui.Type("ab");
@@ -57,6 +57,10 @@ namespace nsquared.Tests
                 Assert.Equal(3, rtb.SelectionStart);
                 Ui.Click(form, "findNextToolStripMenuItem_Click");
                 Assert.Equal(6, rtb.SelectionStart);
+                ui.Type("cd");
+                Ui.Click(form, "findToolStripMenuItem_Click");
+                Ui.Click(form, "findNextToolStripMenuItem_Click");
+                Assert.Equal(12, rtb.SelectionStart);
 
                 ui.Type("ab").Type("cd");
                 Ui.Click(form, "replaceToolStripMenuItem_Click");

@@ -59,6 +59,51 @@ namespace nsquared.Tests
         }
 
         [Fact]
+        public void TabsOfANoteFileAndOfAFavoriteAddedInTheSameRun_HoldTheirNote_SoSaveNoteStoresIt()
+        {
+            using (var ui = new Ui())
+            {
+                string noteFile = Path.Combine(ui.Folder, "todo.txt");
+                File.WriteAllText(noteFile, "buy milk");
+                var form = new MainForm(new[] { noteFile });
+                form.Show();
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                ui.Type("");
+                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
+                Ui.Field<ToolStripMenuItem>(form, "favoritesToolStripMenuItem").DropDownItems[2].PerformClick();
+                Ui.Edit(form, "buy bread");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+
+                var stored = Assert.Single(ui.Database().Get());
+                Assert.Equal(noteFile, stored.Name);
+                Assert.Contains("buy bread", stored.Body);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NewTabs_AreSelected_AndOneOfAnOpenNameOrOfNoNameOpensBesideTheOthers()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.StartWithNote("");
+                var tabs = Ui.Tabs(form);
+                Ui.Click(form, "toolStripButton2_Click");
+                Assert.Equal(1, tabs.SelectedIndex);
+                tabs.SelectedIndex = 0;
+                Ui.Click(form, "tsbCloseTab_Click");
+                Ui.Click(form, "toolStripButton2_Click");
+                ui.Type("");
+                Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+
+                Assert.Equal(new[] { "text2.txt", "text2.txt", "" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(2, tabs.SelectedIndex);
+                Assert.NotSame(tabs.TabPages[0].Tag, tabs.TabPages[1].Tag);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void SaveToFileSystem_WritesTheTextToTheChosenFile()
         {
             using (var ui = new Ui())
@@ -153,12 +198,15 @@ namespace nsquared.Tests
         }
 
         [Fact]
-        public void DeleteNote_RemovesTheNoteAndItsFavorites()
+        public void DeleteNote_RemovesTheNoteAndItsFavorites_NotANoteOfTheSameText()
         {
             using (var ui = new Ui())
             {
                 var form = ui.Start();
-                ui.Type("plan").Type("plan").Type("");
+                ui.Type("other").Type("other").Type("plan").Type("plan").Type("");
+                Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
+                Ui.Edit(form, "text");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
                 Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
                 Ui.Edit(form, "text");
                 Ui.Click(form, "saveNoteToolStripMenuItem_Click");
@@ -166,8 +214,8 @@ namespace nsquared.Tests
                 ui.Press(DialogResult.OK);
                 Ui.Click(form, "tsbDeleteNote_Click");
 
-                Assert.Equal(0, Ui.Tabs(form).TabCount);
-                Assert.Empty(ui.Database().Get());
+                Assert.Equal(1, Ui.Tabs(form).TabCount);
+                Assert.Equal("other", Assert.Single(ui.Database().Get()).Name);
                 Assert.Empty(new ns.dataaccess.FavoriteDataAccess(new nsquaredSettings().DefaultDatabaseName).GetAll());
                 Assert.Equal(2, Ui.Field<ToolStripMenuItem>(form, "favoritesToolStripMenuItem").DropDownItems.Count);
                 form.Dispose();

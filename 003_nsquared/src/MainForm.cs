@@ -398,6 +398,7 @@ namespace n_squared
             m_IsLoading = true;
             string rtbName = a_Note.Name.Replace(".", "_");
             var newTab = AddTabPage(rtbName, a_Note.Name, "rt" + rtbName, a_Note.Body);
+            newTab.Tag = a_Note;
             var rtb = newTab.Controls[0] as SyntaxProcessorTextBox;
 
             //since setting a content on the richtextbox via RTF changes the markup 
@@ -473,7 +474,10 @@ namespace n_squared
                 TabText
                 );
 
-            return tcNotesPane.TabPages[TabName];
+            // The page just added is the last one and becomes the selected tab; several pages may
+            // share a name.
+            tcNotesPane.SelectedIndex = tcNotesPane.TabCount - 1;
+            return tcNotesPane.SelectedTab;
         }
 
         void newNoteInNewTabToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1174,8 +1178,10 @@ namespace n_squared
                 out textToFind) == DialogResult.OK)
             {
                 RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
-                // Stores the result for Find Next; Find returns -1 when the text is absent.
+                // Stores the result for Find Next, which starts afresh; Find returns -1 when the
+                // text is absent.
                 firstFindLocation = rtb.Find(this.textToFind);
+                continueFindLocation = 0;
                 if (firstFindLocation >= 0)
                 {
                     rtb.Select(firstFindLocation, textToFind.Length);

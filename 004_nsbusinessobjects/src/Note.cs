@@ -222,10 +222,9 @@ namespace ns.businessobjects
                 return false;
             }
 
-            // Two notes count as equal when either the names or the bodies match, so notes with
-            // different names but the same body are equal. Equals(object) and GetHashCode are not
-            // overridden here.
-            return string.Equals(Name, other.Name) || string.Equals(Body, other.Body);
+            // Notes are keyed by name: two notes count as equal when their names match, whatever
+            // their bodies. Equals(object) and GetHashCode are not overridden here.
+            return string.Equals(Name, other.Name);
         }
 
         #endregion
