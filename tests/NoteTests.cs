@@ -104,6 +104,29 @@ namespace nsquared.Tests
         }
 
         [Fact]
+        public void SavingANoteAgain_AddsNoEmptyLines_AndLeavesItUnchanged()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Editor(form).Text = "one line";
+                ui.Type("plan");
+                for (int i = 0; i < 3; i++)
+                {
+                    Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                }
+                Ui.Click(form, "tsbCloseTab_Click");
+
+                Assert.Equal(new[] { "Note Name" }, ui.Captions);
+                var stored = Assert.Single(ui.Database().Get());
+                var shown = new RichTextBox { Rtf = stored.Body };
+                Assert.Equal("one line\n", shown.Text);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void SaveToFileSystem_WritesTheTextToTheChosenFile()
         {
             using (var ui = new Ui())

@@ -10,19 +10,19 @@ namespace nsquared.Tests
     public class ProgramTests
     {
         [Fact]
-        public void Start_OpensNoteFileInTabAndNamesDatabase()
+        public void Start_OpensNoteFileInTabWithItsLines_AndNamesDatabase()
         {
             using (var ui = new Ui())
             {
                 string noteFile = Path.Combine(ui.Folder, "todo.txt");
-                File.WriteAllText(noteFile, "buy milk");
+                File.WriteAllText(noteFile, "buy milk\nand bread\n");
                 var form = new MainForm(new[] { noteFile });
                 form.Show();
                 Ui.Pump();
 
                 var tabs = Ui.Field<TabControl>(form, "tcNotesPane");
                 Assert.Equal(1, tabs.TabCount);
-                Assert.Contains("buy milk", tabs.TabPages[0].Controls[0].Text);
+                Assert.Equal("buy milk\nand bread\n", tabs.TabPages[0].Controls[0].Text);
                 Assert.Equal(Path.Combine(ui.Folder, "notes.nsdb"), Ui.Field<ToolStripStatusLabel>(form, "tsslCurrentDatabase").Text);
                 Assert.Empty(ui.Captions);
             }

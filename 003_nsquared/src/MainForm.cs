@@ -287,7 +287,7 @@ namespace n_squared
 
         void wordWrapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
+            SyntaxProcessorTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as SyntaxProcessorTextBox;
             //had to store the RTF in a variable because the wordwrap configuration barfed on me at runtime
             string rtf = rtb.Rtf;
 

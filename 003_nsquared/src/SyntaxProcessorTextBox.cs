@@ -29,6 +29,27 @@ namespace n_squared
             set { m_Settings = value; }
         }
 
+        /// <summary>
+        /// As on .NET: the RTF already held is not loaded again, and text that is not RTF is shown
+        /// as plain text. Mono's RichTextBox adds an empty paragraph for the one and drops the line
+        /// breaks of the other.
+        /// </summary>
+        public new string Rtf
+        {
+            get { return base.Rtf; }
+            set
+            {
+                if (value == null || !value.StartsWith("{\\rtf"))
+                {
+                    Text = value;
+                }
+                else if (value != base.Rtf)
+                {
+                    base.Rtf = value;
+                }
+            }
+        }
+
         #endregion
 
         #region Public Methods
