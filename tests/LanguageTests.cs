@@ -15,12 +15,12 @@ namespace nsquared.Tests
                 .OfType<ToolStripMenuItem>().SingleOrDefault(i => i.Text == a_Name);
         }
 
-        static void EditLanguages(MainForm a_Form, System.Action<frmAddLanguage> a_Edit)
+        static void EditLanguages(MainForm a_Form, System.Action<frmAddLanguage> a_Edit, string a_Button = "btnSave")
         {
             Ui.Click(a_Form, "addNewToolStripMenuItem_Click");
             var dialog = Application.OpenForms.OfType<frmAddLanguage>().Single();
             a_Edit(dialog);
-            Ui.Find<Button>(dialog, "btnSave").PerformClick();
+            Ui.Find<Button>(dialog, a_Button).PerformClick();
         }
 
         static Color ColourAt(RichTextBox a_Editor, string a_Text)
@@ -30,7 +30,7 @@ namespace nsquared.Tests
         }
 
         [Fact]
-        public void EditLanguages_ThenPickOne_ColoursTheNote_AndLanguagesLastAfterRestart()
+        public void EditLanguages_ThenPickOne_ColoursTheNote_AndLanguagesLastAfterRestart_NotAfterCancel()
         {
             using (var ui = new Ui())
             {
@@ -67,6 +67,17 @@ namespace nsquared.Tests
                 Assert.Equal(Color.Blue.ToArgb(), saved.KeywordColor.ToArgb());
                 EditLanguages(form, dialog =>
                 {
+                    Ui.Find<ListBox>(dialog, "lbLanguages").SelectedIndex = 0;
+                    var c = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
+                    c.KeywordColor = Color.Orange;
+                    c.Keywords.Add("for");
+                    Ui.Find<Button>(dialog, "btnAdd").PerformClick();
+                }, "btnCancel");
+                saved = (SyntaxSettings)LanguageItem(form, "C").Tag;
+                Assert.Equal(new[] { "int", "return" }, saved.Keywords);
+                Assert.Equal(Color.Blue.ToArgb(), saved.KeywordColor.ToArgb());
+                EditLanguages(form, dialog =>
+                {
                     var list = Ui.Find<ListBox>(dialog, "lbLanguages");
                     Assert.Single(list.Items);
                     list.SelectedIndex = 0;
@@ -76,6 +87,48 @@ namespace nsquared.Tests
 
                 form = ui.Start();
                 Assert.Equal(new[] { "int", "return", "while" }, ((SyntaxSettings)LanguageItem(form, "C").Tag).Keywords);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PickedLanguage_IsKeptWithTheNote_AcrossSaveAndOpen()
+        {
+            using (var ui = new Ui())
+            {
+                var form = ui.Start();
+                EditLanguages(form, dialog =>
+                {
+                    Ui.Find<Button>(dialog, "btnAdd").PerformClick();
+                    var sql = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
+                    sql.LanguageName = "MySQL";
+                    sql.Keywords.AddRange(new[] { "select", "from" });
+                    sql.CommentChars = "--";
+                    sql.KeywordColor = Color.Blue;
+                });
+                form.Dispose();
+
+                form = ui.Start();
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Editor(form).Text = "select name from people -- all";
+                LanguageItem(form, "MySQL").PerformClick();
+                ui.Type("query1");
+                Ui.Click(form, "saveNoteToolStripMenuItem_Click");
+                form.Dispose();
+
+                form = ui.Start();
+                ui.Then(f =>
+                {
+                    Ui.Find<ListBox>(f, "lbNotes").SelectedIndex = 0;
+                    Ui.Find<Button>(f, "btnOpen").PerformClick();
+                });
+                Ui.Click(form, "tssbOpenNote_Click");
+
+                var rtb = Ui.Editor(form);
+                Assert.Equal(Color.Blue.ToArgb(), ColourAt(rtb, "from").ToArgb());
+                Assert.Equal(Color.Green.ToArgb(), ColourAt(rtb, "-- all").ToArgb());
+                Assert.Single(Ui.Field<ToolStripMenuItem>(form, "languagesToolStripMenuItem").DropDownItems
+                    .OfType<ToolStripMenuItem>(), i => i.Text == "MySQL");
                 form.Dispose();
             }
         }

@@ -269,11 +269,14 @@ namespace n_squared
                 if (object.ReferenceEquals(sender, noneToolStripMenuItem))
                 {
                     rtb.RemoveHighlighting();
+                    GetCurrentNote().LanguageSettings = new ns.businessobjects.SyntaxSettings();
                 }
 
                 else if (rtb != null)
                 {
                     rtb.Settings = (sender as ToolStripMenuItem).Tag as ns.businessobjects.SyntaxSettings;
+                    // The note keeps its language, so saving stores it and opening colours it again.
+                    GetCurrentNote().LanguageSettings = rtb.Settings;
                     rtb.CompileKeywords();
                     rtb.ProcessAllLines();
                 }
@@ -418,6 +421,7 @@ namespace n_squared
             if (a_Note.LanguageSettings != null)
             {
                 rtb.Settings = a_Note.LanguageSettings;
+                rtb.CompileKeywords();
                 rtb.ProcessAllLines();
             }
             

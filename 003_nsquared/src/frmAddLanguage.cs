@@ -90,6 +90,11 @@ namespace n_squared
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            // The grid edits the languages in use, so each one is read back as it was saved.
+            foreach (SyntaxSettings language in m_Languages)
+            {
+                LanguageSupportDataAccess.Instance.Refresh(language);
+            }
             Close();
         }
 

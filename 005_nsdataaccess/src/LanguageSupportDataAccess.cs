@@ -50,5 +50,13 @@ namespace ns.dataaccess
             m_DataConnection.Ext().Store(a_Settings, Int32.MaxValue);
             m_DataConnection.Commit();
         }
+
+        /// <summary>
+        /// Reads the settings back as they were last saved, keywords included.
+        /// </summary>
+        public void Refresh(SyntaxSettings a_Settings)
+        {
+            m_DataConnection.Ext().Refresh(a_Settings, Int32.MaxValue);
+        }
     }
 }
