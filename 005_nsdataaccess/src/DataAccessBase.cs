@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Db4objects.Db4o;
 using Db4objects.Db4o.Config;
 using ns.dataaccess;
@@ -51,6 +53,19 @@ namespace ns.dataaccess
         public virtual void Open()
         {
             m_DataConnection = Db4oFactory.OpenFile(m_DataBaseFile);
+        }
+
+        /// <summary>
+        /// An object read before the file was opened again is unknown to this container; it is
+        /// bound to the stored object it stands for, so storing it does not store it a second time.
+        /// </summary>
+        protected void BindToStored<T>(T a_Object, Predicate<T> a_StandsFor)
+        {
+            IList<T> stored = m_DataConnection.Query<T>(a_StandsFor);
+            if (stored.Count > 0 && !m_DataConnection.Ext().IsStored(a_Object))
+            {
+                m_DataConnection.Ext().Bind(a_Object, m_DataConnection.Ext().GetID(stored[0]));
+            }
         }
         #endregion
         #region convenience methods

@@ -12,14 +12,9 @@ namespace ns.dataaccess
         public FavoriteDataAccess(string a_DatabaseFile) : base(a_DatabaseFile) { }
         public void  Save(Favorite a_Favorite)
         {
-            // Each FavoriteDataAccess opens the file anew, so the favorite's note is unknown to this
-            // container and would be stored a second time; it is bound to the stored note of its
-            // name instead.
-            IList<Note> storedNotes = m_DataConnection.Query<Note>(currentNote => a_Favorite.Note != null && string.Equals(currentNote.Name, a_Favorite.Note.Name));
-            if (storedNotes.Count > 0 && !m_DataConnection.Ext().IsStored(a_Favorite.Note))
-            {
-                m_DataConnection.Ext().Bind(a_Favorite.Note, m_DataConnection.Ext().GetID(storedNotes[0]));
-            }
+            // Each FavoriteDataAccess opens the file anew, so the favorite's note is bound to the
+            // stored note of its name.
+            BindToStored<Note>(a_Favorite.Note, currentNote => a_Favorite.Note != null && string.Equals(currentNote.Name, a_Favorite.Note.Name));
             m_DataConnection.Store(a_Favorite);
             m_DataConnection.Commit();
         }

@@ -27,15 +27,9 @@ namespace ns.dataaccess
                 //SaveToDB
                 if (note.StoreLocation == NoteStorageLocations.Database) 
                 {
-                    // A language read before the file was opened again is unknown to this
-                    // container; it is bound to the stored language of its name, so it is not
-                    // stored a second time.
+                    // The note's language is bound to the stored language of its name.
                     SyntaxSettings language = note.LanguageSettings;
-                    IList<SyntaxSettings> storedLanguages = m_DataConnection.Query<SyntaxSettings>(settings => language != null && !string.IsNullOrEmpty(language.LanguageName) && string.Equals(settings.LanguageName, language.LanguageName));
-                    if (storedLanguages.Count > 0 && !m_DataConnection.Ext().IsStored(language))
-                    {
-                        m_DataConnection.Ext().Bind(language, m_DataConnection.Ext().GetID(storedLanguages[0]));
-                    }
+                    BindToStored<SyntaxSettings>(language, settings => language != null && !string.IsNullOrEmpty(language.LanguageName) && string.Equals(settings.LanguageName, language.LanguageName));
                     // Notes are keyed by Name: an existing note with that name is updated in place
                     // instead of storing a duplicate.
                     IList<Note> result = m_DataConnection.Query<Note>(currentNote => { return string.Equals(currentNote.Name,note.Name); });
