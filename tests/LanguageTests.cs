@@ -23,6 +23,20 @@ namespace nsquared.Tests
             Ui.Find<Button>(dialog, a_Button).PerformClick();
         }
 
+        /// <summary>Adds a language with a blue keyword colour through Edit Languages.</summary>
+        static void AddLanguage(MainForm a_Form, string a_Name, string a_CommentChars, params string[] a_Keywords)
+        {
+            EditLanguages(a_Form, dialog =>
+            {
+                Ui.Find<Button>(dialog, "btnAdd").PerformClick();
+                var language = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
+                language.LanguageName = a_Name;
+                language.Keywords.AddRange(a_Keywords);
+                language.CommentChars = a_CommentChars;
+                language.KeywordColor = Color.Blue;
+            });
+        }
+
         static Color ColourAt(RichTextBox a_Editor, string a_Text)
         {
             a_Editor.Select(a_Editor.Text.IndexOf(a_Text), a_Text.Length);
@@ -35,15 +49,7 @@ namespace nsquared.Tests
             using (var ui = new Ui())
             {
                 var form = ui.Start();
-                EditLanguages(form, dialog =>
-                {
-                    Ui.Find<Button>(dialog, "btnAdd").PerformClick();
-                    var c = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
-                    c.LanguageName = "C";
-                    c.Keywords.AddRange(new[] { "int", "return" });
-                    c.CommentChars = "//";
-                    c.KeywordColor = Color.Blue;
-                });
+                AddLanguage(form, "C", "//", "int", "return");
                 Assert.NotNull(LanguageItem(form, "C"));
 
                 Ui.Click(form, "toolStripButton2_Click");
@@ -97,15 +103,7 @@ namespace nsquared.Tests
             using (var ui = new Ui())
             {
                 var form = ui.Start();
-                EditLanguages(form, dialog =>
-                {
-                    Ui.Find<Button>(dialog, "btnAdd").PerformClick();
-                    var sql = (SyntaxSettings)Ui.Find<PropertyGrid>(dialog, "pgLanguage").SelectedObject;
-                    sql.LanguageName = "MySQL";
-                    sql.Keywords.AddRange(new[] { "select", "from" });
-                    sql.CommentChars = "--";
-                    sql.KeywordColor = Color.Blue;
-                });
+                AddLanguage(form, "MySQL", "--", "select", "from");
                 form.Dispose();
 
                 form = ui.Start();

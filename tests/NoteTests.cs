@@ -65,8 +65,7 @@ namespace nsquared.Tests
             {
                 string noteFile = Path.Combine(ui.Folder, "todo.txt");
                 File.WriteAllText(noteFile, "buy milk");
-                var form = new MainForm(new[] { noteFile });
-                form.Show();
+                var form = ui.Start(noteFile);
                 Ui.Click(form, "saveNoteToolStripMenuItem_Click");
                 ui.Type("");
                 Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");

@@ -16,9 +16,7 @@ namespace nsquared.Tests
             {
                 string noteFile = Path.Combine(ui.Folder, "todo.txt");
                 File.WriteAllText(noteFile, "buy milk\nand bread\n");
-                var form = new MainForm(new[] { noteFile });
-                form.Show();
-                Ui.Pump();
+                var form = ui.Start(noteFile);
 
                 var tabs = Ui.Field<TabControl>(form, "tcNotesPane");
                 Assert.Equal(1, tabs.TabCount);

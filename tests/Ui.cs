@@ -120,10 +120,10 @@ namespace nsquared.Tests
                 .Invoke(a_Form, new object[] { null, EventArgs.Empty });
         }
 
-        /// <summary>Opens the main window as the program does, with no note files named.</summary>
-        public MainForm Start()
+        /// <summary>Opens the main window as the program does, with the note files named.</summary>
+        public MainForm Start(params string[] a_NoteFiles)
         {
-            var form = new MainForm(new string[0]);
+            var form = new MainForm(a_NoteFiles);
             form.Show();
             Pump();
             return form;
