@@ -177,6 +177,7 @@ namespace nsquared.Tests
                 Ui.Click(form, "closeAllToolStripMenuItem_Click");
 
                 string[] listed = null, narrowed = null;
+                int tabsWhileOpen = -1;
                 ui.Then(f =>
                 {
                     var list = Ui.Find<ListBox>(f, "lbNotes");
@@ -184,10 +185,13 @@ namespace nsquared.Tests
                     Ui.Find<TextBox>(f, "tbSearch").Text = "hop";
                     narrowed = list.Items.Cast<ns.businessobjects.Note>().Select(n => n.Name).ToArray();
                     list.SelectedIndex = 0;
+                    f.FormClosing += (s, e) => tabsWhileOpen = Ui.Tabs(form).TabCount;
                     Ui.Find<Button>(f, "btnOpen").PerformClick();
                 });
                 Ui.Click(form, "tssbOpenNote_Click");
 
+                // The chosen notes reach the main window once the dialog has closed.
+                Assert.Equal(0, tabsWhileOpen);
                 Assert.Equal(new[] { "plan", "shopping" }, listed);
                 Assert.Equal(new[] { "shopping" }, narrowed);
                 Assert.Equal("shopping", Assert.Single(Ui.Tabs(form).TabPages.Cast<TabPage>()).Text);

@@ -31,6 +31,7 @@ namespace n_squared
         BusinessObjectCollection<Note> m_Notes;
         NoteFindBase m_FindAlgorithm = new NoteNameFindAlgorithm();
         ReturnNoteCollection m_ReturnSelectedNotes;
+        BusinessObjectCollection<Note> m_SelectedNotes;
 
         #endregion
 
@@ -46,7 +47,7 @@ namespace n_squared
         #region Public Properties
 
         /// <summary>
-        /// Called with the chosen notes when Open is pressed.
+        /// Called with the chosen notes once the dialog has closed after Open was pressed.
         /// </summary>
         public ReturnNoteCollection ReturnSelectedNotes
         {
@@ -72,18 +73,26 @@ namespace n_squared
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            BusinessObjectCollection<Note> selectedNotes = new BusinessObjectCollection<Note>();
+            m_SelectedNotes = new BusinessObjectCollection<Note>();
             foreach (Note note in lbNotes.SelectedItems)
             {
-                selectedNotes.Add(note);
-            }
-
-            if (m_ReturnSelectedNotes != null)
-            {
-                m_ReturnSelectedNotes(selectedNotes);
+                m_SelectedNotes.Add(note);
             }
 
             Close();
+        }
+
+        /// <summary>
+        /// The chosen notes are handed on only once the dialog has closed: tabs made while it is up
+        /// take no typing under Mono.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (m_SelectedNotes != null && m_ReturnSelectedNotes != null)
+            {
+                m_ReturnSelectedNotes(m_SelectedNotes);
+            }
         }
 
         #endregion
