@@ -80,15 +80,17 @@ namespace nsquared.Tests
         }
 
         [Fact]
-        public void Clone_CopiesOnlyWritableCloneableProperties()
+        public void Clone_CopiesEveryWritableProperty_AndClonesCloneableOnes()
         {
-            var note = new Note("name", "body", DateTime.Now, NoteStorageLocations.FileSystem);
+            var modified = new DateTime(2020, 1, 2);
+            var note = new Note("name", "body", modified, NoteStorageLocations.FileSystem) { ID = 7, IsPersisted = true };
+            note.HasChanges = false;
             var clone = (Note)note.Clone();
 
             Assert.NotSame(note, clone);
-            Assert.Equal("name", clone.Name);
-            Assert.Equal("body", clone.Body);
-            Assert.Equal(NoteStorageLocations.Database, clone.StoreLocation);
+            Assert.NotSame(note.LanguageSettings, clone.LanguageSettings);
+            Assert.Equal(new object[] { "name", "body", modified, NoteStorageLocations.FileSystem, 7, true, false },
+                new object[] { clone.Name, clone.Body, clone.Modified, clone.StoreLocation, clone.ID, clone.IsPersisted, clone.HasChanges });
         }
 
         [Fact]
@@ -111,14 +113,16 @@ namespace nsquared.Tests
             Assert.Same(b, notes.Find(n => n.Name == "b").Single());
             Assert.Empty(notes.Find(n => n.Name == "z"));
 
+            var changes = new List<ListChangedType>();
+            notes.ListChanged += (s, e) => changes.Add(e.ListChangedType);
             notes.Sort((x, y) => x.ID.CompareTo(y.ID));
             Assert.Equal(new[] { b, c, a }, notes);
+            Assert.Equal(ListChangedType.Reset, changes.First());
 
-            int changes = 0;
-            notes.ListChanged += (s, e) => changes++;
+            changes.Clear();
             notes.AddRange(new[] { new Note("d") });
             Assert.Equal(4, notes.Count);
-            Assert.Equal(0, changes);
+            Assert.Equal(ListChangedType.ItemAdded, Assert.Single(changes));
             Assert.Throws<ArgumentNullException>(() => notes.AddRange(null));
         }
 

@@ -133,8 +133,8 @@ namespace baselogic
         public virtual object Clone()
         {
             // The concrete type must have a public parameterless constructor, or CreateInstance
-            // fails; only writable public properties are copied, and only when their declared type
-            // implements ICloneable.
+            // fails; every writable public property is copied, and a value whose declared type
+            // implements ICloneable is cloned.
             BusinessObject cloned = Activator.CreateInstance(this.GetType()) as BusinessObject;
             PropertyInfo[] cloneProperties = cloned.GetType().GetProperties();
             ICloneable cloneable;
@@ -152,6 +152,8 @@ namespace baselogic
                         else
                             ppty.SetValue(cloned, ppty.GetValue(this, null), null);
                     }
+                    else
+                        ppty.SetValue(cloned, ppty.GetValue(this, null), null);
                 }
             }
             return cloned;

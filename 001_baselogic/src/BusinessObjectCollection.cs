@@ -99,9 +99,9 @@ namespace baselogic
 
             foreach ( ItemType item in items )
             {
-                // Adds through Items, bypassing BindingList.InsertItem, so no ListChanged event is
-                // raised per item and bound controls are not refreshed by this call.
-                this.Items.Add(item);
+                // Adds through BindingList.InsertItem, so each item raises ListChanged and bound
+                // controls show it.
+                this.Add(item);
             }
         }
 
@@ -118,9 +118,9 @@ namespace baselogic
             // items that compare equal may change order.
             ItemType[] itemArray = ItemsToArray(0);
             Array.Sort(itemArray, comparer);
-            // Clear and refill also go through Items, so bound controls receive no reset
-            // notification from the sort.
-            this.Items.Clear();
+            // Clear raises a reset and the refill an ItemAdded per item, so bound controls show
+            // the sorted order.
+            this.Clear();
             AddRange(itemArray);
         }
 
