@@ -88,6 +88,10 @@ namespace nsquared.Tests
             Create("tripledes").Decrypt(account);
             Assert.Equal("pin 1234", account.Secret);
 
+            var empty = new Account { Open = "name" };
+            Create("tripledes").Decrypt(Create("tripledes").Encrypt(empty));
+            Assert.Null(empty.Secret);
+
             var error = Assert.Throws<UnsupportedFieldTypeException>(() => Create("tripledes").Encrypt(new Counter { Count = 3 }));
             Assert.Equal("Count", error.FieldName);
             Assert.Equal("Counter", error.ParentObjectName);

@@ -155,17 +155,23 @@ namespace veldevik.util
 
         byte[] byteIn = new byte[a_SourceFile.Length];
 
-        FileStream fsStreamWrite = a_DestFile.Create();
+        using (FileStream fsStreamWrite = a_DestFile.Create())
+        {
+          BinaryWriter bw = new BinaryWriter(fsStreamWrite);
+          BinaryReader br = new BinaryReader(cs);
 
-        BinaryWriter bw = new BinaryWriter(fsStreamWrite);
-        BinaryReader br = new BinaryReader(cs);
+          // A read may return fewer bytes than asked for, so reading goes on until the end.
+          int bytesRead = br.Read(byteIn, 0, byteIn.Length);
+          while (bytesRead > 0)
+          {
+            fsStreamWrite.Write(byteIn, 0, bytesRead);
+            bytesRead = br.Read(byteIn, 0, byteIn.Length);
+          }
 
-        int bytesRead = br.Read(byteIn, 0, byteIn.Length);
-        fsStreamWrite.Write(byteIn, 0, bytesRead);
-
-        cs.Close();
-        fsStreamRead.Close();
-        fsStreamWrite.Close();
+          cs.Close();
+          fsStreamRead.Close();
+          fsStreamWrite.Close();
+        }
 
 
         this.OnChanged("Decryption successful");

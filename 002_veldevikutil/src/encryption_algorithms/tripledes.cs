@@ -58,7 +58,7 @@ namespace veldevik.util.encryption_algorithms
             if (p.PropertyType == typeof(string))
             {
               string val = p.GetValue(a_serializableObject, null) as string;
-              p.SetValue(a_serializableObject, Encrypt(val), null);
+              p.SetValue(a_serializableObject, val == null ? null : Encrypt(val), null);
             }
             else
               throw new UnsupportedFieldTypeException(p.Name, p.DeclaringType.Name);
@@ -111,7 +111,7 @@ namespace veldevik.util.encryption_algorithms
             if (p.PropertyType == typeof(string))
             {
               string val = p.GetValue(a_encryptedObject, null) as string;
-              p.SetValue(a_encryptedObject, Decrypt(val), null);
+              p.SetValue(a_encryptedObject, val == null ? null : Decrypt(val), null);
             }
             else
               throw new UnsupportedFieldTypeException(p.Name, p.DeclaringType.Name);
