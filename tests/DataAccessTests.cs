@@ -47,7 +47,8 @@ namespace nsquared.Tests
 
             Assert.Equal(new[] { "a" }, notes.Get(new Regex("pear")).Select(n => n.Name));
             Assert.Equal(new[] { "b", "c" }, notes.Get(new Note("?", "plums"), new[] { "Body" }).Select(n => n.Name).OrderBy(n => n));
-            Assert.Equal(new[] { "b" }, notes.Get(new Note("b", "apples and pears"), "Body", "Name").Select(n => n.Name));
+            Assert.Equal(new[] { "b" }, notes.Get(new Note("b", "plums"), "Body", "Name").Select(n => n.Name));
+            Assert.Empty(notes.Get(new Note("b", "apples and pears"), "Body", "Name"));
             Assert.Empty(notes.Get(new Note("b", "plums")));
             Assert.Equal("plums", notes.Get(new Note("c", null), "Name").Body);
             Assert.Null(notes.Get(new Note("c", null, DateTime.Now, NoteStorageLocations.FileSystem), "Name"));

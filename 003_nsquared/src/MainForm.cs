@@ -573,7 +573,17 @@ namespace n_squared
 
                 if(saveNote)
                 {
-                    m_DataLayer.Save(currentNote);
+                    try
+                    {
+                        m_DataLayer.Save(currentNote);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Saving the note failed; Description:" + ex.Message,
+                            "Save Note Failed",
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Error);
+                    }
                 }
             }
         }
@@ -1114,8 +1124,18 @@ namespace n_squared
                 currentNote.Name = saveFileDialog.FileName;
                 currentNote.StoreLocation = ns.businessobjects.NoteStorageLocations.FileSystem;
 
-                m_DataLayer.Save(currentNote);
-                tcNotesPane.SelectedTab.Text = currentNote.Name;
+                try
+                {
+                    m_DataLayer.Save(currentNote);
+                    tcNotesPane.SelectedTab.Text = currentNote.Name;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Saving the note failed; Description:" + ex.Message,
+                        "Save Note Failed",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                }
             }
         }
 

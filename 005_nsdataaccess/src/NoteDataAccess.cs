@@ -18,8 +18,8 @@ namespace ns.dataaccess
         public void Save(Note note)
         {
             if (null == note) { throw new ArgumentNullException("note"); }
-            // Set before the write so the caller sees the saved state; the catch clears
-            // IsPersisted again on failure, but HasChanges stays false.
+            // Set before the write so the caller sees the saved state; on failure the catch
+            // marks the note unsaved and changed again and passes the error on.
             note.IsPersisted = true;
             note.HasChanges = false;
             try
@@ -57,6 +57,8 @@ namespace ns.dataaccess
             catch(Exception)
             {
                 note.IsPersisted = false;
+                note.HasChanges = true;
+                throw;
             }
         }
         private void SaveToFileSystem(Note note)
@@ -71,9 +73,8 @@ namespace ns.dataaccess
                 }
                 ostream.Close();
             }
-            // The creation time is set to Modified, while Get(string) reads LastWriteTime back as
-            // Modified.
-            File.SetCreationTime(note.Name, note.Modified);
+            // The last write time is set to Modified, which Get(string) reads back as Modified.
+            File.SetLastWriteTime(note.Name, note.Modified);
         }
         public void Delete(Note note)
         {
@@ -167,8 +168,8 @@ namespace ns.dataaccess
             IList<Note> result = m_DataConnection.Query<Note>(currentNote =>
             {
                 bool success = false;
-                // Each property overwrites success, so only the last named property decides the
-                // match; with no names nothing matches.
+                // A note matches only when every named property is equal; with no names nothing
+                // matches.
                 foreach (string FilterByPropertyName in FilterByPropertyNames)
                 {
                     PropertyInfo queryProperty = queryNote.GetType().GetProperty(FilterByPropertyName);
@@ -179,6 +180,7 @@ namespace ns.dataaccess
                         success = queryProperty.GetValue(queryNote, null).Equals(currentProperty.GetValue(currentNote, null));
                     }
                     else { success = false; }
+                    if (!success) { break; }
                 }
                 return success;
             });
