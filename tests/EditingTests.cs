@@ -38,6 +38,10 @@ namespace nsquared.Tests
 
                 // Mono's RichTextBox keeps no bullets, so only the call itself is tried here.
                 Ui.Click(form, "tsbBulletPoints_Click");
+
+                ui.Press(DialogResult.No);
+                Ui.Click(form, "closeAllToolStripMenuItem_Click");
+                Ui.Field<ToolStripMenuItem>(form, "wordWrapToolStripMenuItem").PerformClick();
                 form.Dispose();
             }
         }
@@ -83,19 +87,27 @@ namespace nsquared.Tests
                 File.WriteAllText(Path.Combine(folder, "sub", "c.txt"), "another secret");
                 File.WriteAllText(Path.Combine(folder, "d.log"), "secret in a log");
                 string[] found = null;
+                int rowsOfAMissingFolder = -1;
                 ui.Then(f =>
                 {
-                    Ui.Find<TextBox>(f, "tbPath").Text = folder;
+                    var grid = Ui.Find<DataGridView>(f, "dgvFoundFiles");
+                    Action<string, bool> search = (path, rows) =>
+                    {
+                        Ui.Find<TextBox>(f, "tbPath").Text = path;
+                        Ui.Find<Button>(f, "btnFind").PerformClick();
+                        var until = DateTime.Now.AddSeconds(10);
+                        while ((grid.Rows.Count > 0) != rows && DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                        }
+                    };
                     Ui.Find<TextBox>(f, "txtFilter").Text = "sec.et";
                     Ui.Find<CheckBox>(f, "cbSearchSubFolders").Checked = true;
-                    Ui.Find<Button>(f, "btnFind").PerformClick();
-                    var grid = Ui.Find<DataGridView>(f, "dgvFoundFiles");
-                    var until = DateTime.Now.AddSeconds(10);
-                    while (grid.Rows.Count == 0 && DateTime.Now < until)
-                    {
-                        Application.DoEvents();
-                    }
+                    search(folder, true);
                     found = grid.Rows.Cast<DataGridViewRow>().Select(r => Path.GetFileName((string)r.Cells[0].Value) + ":" + r.Cells[1].Value).OrderBy(x => x).ToArray();
+                    search(Path.Combine(folder, "missing"), false);
+                    rowsOfAMissingFolder = grid.Rows.Count;
+                    search(folder, true);
                     grid.ClearSelection();
                     grid.Rows.Cast<DataGridViewRow>().Single(r => ((string)r.Cells[0].Value).EndsWith("b.txt")).Selected = true;
                     Ui.Find<Button>(f, "btnSelect").PerformClick();
@@ -103,6 +115,8 @@ namespace nsquared.Tests
                 Ui.Click(form, "findInFilesToolStripMenuItem_Click");
 
                 Assert.Equal(new[] { "b.txt:secret word", "c.txt:secret" }, found);
+                Assert.Equal(0, rowsOfAMissingFolder);
+                Assert.Equal(new[] { "Find In Files Failed" }, ui.Captions.Skip(1));
                 Assert.Equal(Path.Combine(folder, "b.txt"), Assert.Single(Ui.Tabs(form).TabPages.Cast<TabPage>()).Text);
                 form.Dispose();
             }
@@ -153,10 +167,26 @@ namespace nsquared.Tests
 
                 var page = new Bitmap(400, 100);
                 var bounds = new Rectangle(0, 0, 400, 100);
-                form.GetType().GetMethod("printDocument1_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { null, new PrintPageEventArgs(Graphics.FromImage(page), bounds, bounds, null) });
+                Func<PrintPageEventArgs> printPage = () =>
+                {
+                    var args = new PrintPageEventArgs(Graphics.FromImage(page), bounds, bounds, null);
+                    form.GetType().GetMethod("printDocument1_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, args });
+                    return args;
+                };
 
+                Assert.False(printPage().HasMorePages);
                 Assert.Contains(Enumerable.Range(0, 200).SelectMany(x => Enumerable.Range(0, 30).Select(y => page.GetPixel(x, y))), p => p.A > 0);
+
+                // A note longer than a page goes on over further pages, and the next print starts again.
+                Ui.Edit(form, string.Join("\n", Enumerable.Range(1, 12)));
+                int pages = 1;
+                while (printPage().HasMorePages)
+                {
+                    pages++;
+                }
+                Assert.InRange(pages, 2, 6);
+                Assert.True(printPage().HasMorePages);
                 form.Dispose();
             }
         }

@@ -146,15 +146,28 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = ui.StartWithNote("one");
+                string kept = Path.Combine(ui.Folder, "kept.txt"), gone = Path.Combine(ui.Folder, "gone", "gone.txt");
+                File.WriteAllText(kept, "three");
+                Directory.CreateDirectory(Path.GetDirectoryName(gone));
+                File.WriteAllText(gone, "four");
+                var form = ui.Start(kept, gone);
+                Directory.Delete(Path.GetDirectoryName(gone), true);
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Edit(form, "one");
                 Ui.Click(form, "toolStripButton2_Click");
                 Ui.Edit(form, "two");
-                ui.Type("first").Type("second");
+                Ui.Editor(form).Select(0, 2);
+                Ui.Editor(form).SelectionColor = System.Drawing.Color.Red;
+                ui.Press(DialogResult.OK).Type("first").Type("second");
                 Ui.Click(form, "tsbSaveAll_Click");
 
                 Assert.Equal(0, ui.Pending);
+                Assert.Equal("Save Note Failed", ui.Captions[0]);
+                Assert.True(((ns.businessobjects.Note)Ui.Tabs(form).TabPages[1].Tag).HasChanges);
+                Assert.Equal("three", File.ReadAllText(kept).TrimEnd());
                 var stored = ui.Database().Get();
-                Assert.Equal(new[] { "first:one", "second:two" }, stored.Select(n => n.Name + ":" + n.Body.Trim()).OrderBy(x => x));
+                Assert.Equal(new[] { "first:one", "second:two" }, stored.Select(n => n.Name + ":" + new RichTextBox { Rtf = n.Body }.Text.Trim()).OrderBy(x => x));
+                Assert.Contains("\\red255", stored.Single(n => n.Name == "second").Body);
                 form.Dispose();
             }
         }
@@ -297,6 +310,12 @@ namespace nsquared.Tests
                 Ui.Click(form, "deleteToolStripMenuItem_Click");
                 Assert.Equal(2, menu.DropDownItems.Count);
                 Assert.Empty(new ns.dataaccess.FavoriteDataAccess(new nsquaredSettings().DefaultDatabaseName).GetAll());
+
+                // With no note open nothing is asked.
+                Ui.Click(form, "closeAllToolStripMenuItem_Click");
+                int asked = ui.Captions.Count;
+                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
+                Assert.Equal(asked, ui.Captions.Count);
                 form.Dispose();
             }
         }

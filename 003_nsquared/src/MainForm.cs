@@ -19,6 +19,7 @@ namespace n_squared
         string textToFind = string.Empty;
         int firstFindLocation;
         int continueFindLocation;
+        int m_PrintedLength;
 
         protected override void OnLoad(EventArgs e)
         {
@@ -45,19 +46,19 @@ namespace n_squared
                     MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     CloseAllNotes();
-
-                    // The data layer is closed only after CloseAllNotes, because saving a note on
-                    // close goes through it.
-                    if (m_DataLayer != null)
-                    {
-                        m_DataLayer.Close();
-                    }
                 }
 
                 else
                 {
                     e.Cancel = true;
                 }
+            }
+
+            // The data layer is closed only after CloseAllNotes, because saving a note on
+            // close goes through it, and also when no notes were open.
+            if (!e.Cancel && m_DataLayer != null)
+            {
+                m_DataLayer.Close();
             }
             base.OnClosing(e);
         }
@@ -290,13 +291,16 @@ namespace n_squared
 
         void wordWrapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SyntaxProcessorTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as SyntaxProcessorTextBox;
-            //had to store the RTF in a variable because the wordwrap configuration barfed on me at runtime
-            string rtf = rtb.Rtf;
+            if (tcNotesPane.TabCount > 0)
+            {
+                SyntaxProcessorTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as SyntaxProcessorTextBox;
+                //had to store the RTF in a variable because the wordwrap configuration barfed on me at runtime
+                string rtf = rtb.Rtf;
 
-            // The stored RTF is put back after the wrap change, as the existing comment describes.
-            rtb.WordWrap = this.wordWrapToolStripMenuItem.Checked;
-            rtb.Rtf = rtf;
+                // The stored RTF is put back after the wrap change, as the existing comment describes.
+                rtb.WordWrap = this.wordWrapToolStripMenuItem.Checked;
+                rtb.Rtf = rtf;
+            }
         }
 
         void richTextBox_TextChanged(object sender, EventArgs e)
@@ -321,11 +325,11 @@ namespace n_squared
                 }
                 if (Clipboard.ContainsText())
                 {
-                    pasteToolStripMenuItem.Enabled = true;
+                    pasteMenuItem.Enabled = true;
                 }
                 else
                 {
-                    pasteToolStripMenuItem.Enabled = false;
+                    pasteMenuItem.Enabled = false;
                 }
             }
 
@@ -730,7 +734,8 @@ namespace n_squared
         void addNoteToFavoritesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string name;
-            if (InputBox.Get("Name:",
+            if (tcNotesPane.TabCount > 0 &&
+                InputBox.Get("Name:",
                 "Please enter a name for the favorite (or leave blank to use the note name and hit 'OK')",
                 "Favorite Name",
                 out name) == DialogResult.OK)
@@ -777,9 +782,10 @@ namespace n_squared
             {
                 tcNotesPane.SelectedTab = page;
                 ns.businessobjects.Note currentNote = page.Tag as ns.businessobjects.Note;
-                // Body is set from the editor's plain Text, not its Rtf, so this path saves no
-                // formatting.
-                currentNote.Body = (tcNotesPane.SelectedTab.Controls[0] as RichTextBox).Text;
+                // A note kept in the database takes the editor's Rtf, so its formatting is saved;
+                // a note file takes the plain text.
+                RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
+                currentNote.Body = currentNote.StoreLocation == ns.businessobjects.NoteStorageLocations.FileSystem ? rtb.Text : rtb.Rtf;
                 SaveNote(currentNote);
             }
         }
@@ -799,12 +805,21 @@ namespace n_squared
 
         void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // Prints the selected tab's plain text at (10, 0) in 12pt Times New Roman, without
-            // formatting or highlighting.
-            string printContent = tcNotesPane.SelectedTab.Controls[0].Text;
+            // Prints the selected tab's plain text from (10, 0) in 12pt Times New Roman, without
+            // formatting or highlighting, a page of whole lines at a time from where the last page
+            // ended. The page is laid out in points, the unit Mono's printing always draws in; its
+            // bounds come in hundredths of an inch.
+            string printContent = tcNotesPane.SelectedTab.Controls[0].Text.Substring(m_PrintedLength);
+            Font printFont = new Font("Times New Roman", 12);
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF printArea = new RectangleF(10, 0, e.PageBounds.Width * 0.72f - 20, e.PageBounds.Height * 0.72f);
+            StringFormat wholeLines = new StringFormat(StringFormatFlags.LineLimit);
+            int charactersOnPage, linesOnPage;
+            e.Graphics.MeasureString(printContent, printFont, printArea.Size, wholeLines, out charactersOnPage, out linesOnPage);
 
-
-            e.Graphics.DrawString(printContent, new Font("Times New Roman", 12), Brushes.Black, new PointF(10, 0));
+            e.Graphics.DrawString(printContent.Substring(0, charactersOnPage), printFont, Brushes.Black, printArea, wholeLines);
+            e.HasMorePages = charactersOnPage > 0 && charactersOnPage < printContent.Length;
+            m_PrintedLength = e.HasMorePages ? m_PrintedLength + charactersOnPage : 0;
         }
 
         void printToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1074,7 +1089,7 @@ namespace n_squared
 
         void tcNotesPane_TabIndexChanged(object sender, EventArgs e)
         {
-            ns.businessobjects.Note n = tcNotesPane.Tag as ns.businessobjects.Note;
+            ns.businessobjects.Note n = tcNotesPane.SelectedTab?.Tag as ns.businessobjects.Note;
             if (n != null)
             {
                 this.Text = "n-squared - " + n.Name;

@@ -65,8 +65,11 @@ namespace n_squared
         private void btnOpenFolder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dia = new FolderBrowserDialog();
-            dia.ShowDialog();
-            this.tbPath.Text = dia.SelectedPath;
+            // On cancel the path keeps its previous value.
+            if (dia.ShowDialog() == DialogResult.OK)
+            {
+                this.tbPath.Text = dia.SelectedPath;
+            }
         }
 
         private void btnFind_Click(object sender, EventArgs e)
@@ -74,6 +77,12 @@ namespace n_squared
             // The cursor is restored in RunWorkerCompleted, which runs whether the search
             // succeeded or failed.
             this.Cursor = Cursors.WaitCursor;
+            // Find stays disabled until this search completes, so one search at a time fills the
+            // possible matches.
+            this.btnFind.Enabled = false;
+            // The worker runs on another thread, so the controls are read here.
+            string extensionFilter = tbExtensionFilter.Text;
+            bool searchSubFolders = cbSearchSubFolders.Checked;
 
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += delegate(object workerSender, DoWorkEventArgs workEventArgs)
@@ -87,8 +96,8 @@ namespace n_squared
 
                 DirectoryInfo info = new DirectoryInfo(path);
                 FileInfo[] files = info.GetFiles(
-                                                tbExtensionFilter.Text,
-                                                cbSearchSubFolders.Checked ?
+                                                extensionFilter,
+                                                searchSubFolders ?
                                                 SearchOption.AllDirectories :
                                                 SearchOption.TopDirectoryOnly
                                             );
@@ -161,7 +170,7 @@ namespace n_squared
             worker.RunWorkerCompleted += delegate(object workerSender, RunWorkerCompletedEventArgs workerCompleteArgs)
             {
                 // Result is read only when Error is null, because reading Result after a failed
-                // run rethrows the exception. A failed search leaves the grid as it was.
+                // run rethrows the exception. A failed search empties the grid and tells why.
                 List<FileMatchDescriptor> filesFoundMaybe = workerCompleteArgs.Error == null ?
                     workerCompleteArgs.Result as List<FileMatchDescriptor> :
                     null;
@@ -175,8 +184,18 @@ namespace n_squared
                     // Enable the select button if files were found
                     this.btnSelect.Enabled = (filesFoundMaybe.Count > 0);
                 }
+                else
+                {
+                    this.dgvFoundFiles.DataSource = new List<FileMatchDescriptor>();
+                    this.btnSelect.Enabled = false;
+                    MessageBox.Show("The search failed; Description:" + workerCompleteArgs.Error.Message,
+                        "Find In Files Failed",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                }
 
                 this.Cursor = Cursors.Default;
+                this.btnFind.Enabled = true;
             };
 
             worker.RunWorkerAsync(new string[] { this.tbPath.Text, this.txtFilter.Text });

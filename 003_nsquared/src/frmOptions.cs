@@ -85,19 +85,20 @@ namespace n_squared
 
         private void btnSelectDatabase_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fileDialog = new OpenFileDialog();
-
-            fileDialog.AddExtension = true;
-            fileDialog.CheckPathExists = true;
-            fileDialog.DefaultExt = ".nsdb";
-            fileDialog.Filter = "n-squared database (*.nsdb)|*.nsdb";
-            fileDialog.ValidateNames = true;
-            fileDialog.Multiselect = false;
-
-            // On cancel the text box keeps its previous value.
-            if (fileDialog.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog fileDialog = new OpenFileDialog())
             {
-                tbDatabaseName.Text = fileDialog.FileName;
+                fileDialog.AddExtension = true;
+                fileDialog.CheckPathExists = true;
+                fileDialog.DefaultExt = ".nsdb";
+                fileDialog.Filter = "n-squared database (*.nsdb)|*.nsdb";
+                fileDialog.ValidateNames = true;
+                fileDialog.Multiselect = false;
+
+                // On cancel the text box keeps its previous value.
+                if (fileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    tbDatabaseName.Text = fileDialog.FileName;
+                }
             }
         }
 
