@@ -39,9 +39,20 @@ namespace nsquared.Tests
                 // Mono's RichTextBox keeps no bullets, so only the call itself is tried here.
                 Ui.Click(form, "tsbBulletPoints_Click");
 
+                ui.Type("beta");
+                Ui.Click(form, "findToolStripMenuItem_Click");
                 ui.Press(DialogResult.No);
                 Ui.Click(form, "closeAllToolStripMenuItem_Click");
+
+                // With no note open these ask nothing and change nothing.
+                int asked = ui.Captions.Count;
                 Ui.Field<ToolStripMenuItem>(form, "wordWrapToolStripMenuItem").PerformClick();
+                foreach (string handler in new[] { "pasteToolStripMenuItem_Click", "findNextToolStripMenuItem_Click",
+                    "saveNoteToFileSystemToolStripMenuItem_Click", "addNoteToFavoritesToolStripMenuItem_Click" })
+                {
+                    Ui.Click(form, handler);
+                }
+                Assert.Equal(asked, ui.Captions.Count);
                 form.Dispose();
             }
         }

@@ -218,7 +218,10 @@ namespace nsquared.Tests
         {
             using (var ui = new Ui())
             {
-                var form = ui.StartWithNote("kept");
+                // Typed, and closed before the editor is left.
+                var form = ui.Start();
+                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Editor(form).Text = "kept";
                 ui.Press(DialogResult.Yes).Type("kept");
                 Ui.Click(form, "tsbCloseTab_Click");
                 Ui.Click(form, "toolStripButton2_Click");
@@ -232,7 +235,9 @@ namespace nsquared.Tests
 
                 Assert.Equal(new[] { "Save Changes?", "Note Name", "Save Changes?", "Close Open Notes", "Save Changes?", "Note Name" }, ui.Captions);
                 Assert.Equal(0, Ui.Tabs(form).TabCount);
-                Assert.Equal(new[] { "kept", "on exit" }, ui.Database().Get().Select(n => n.Name).OrderBy(n => n));
+                var stored = ui.Database().Get();
+                Assert.Equal(new[] { "kept", "on exit" }, stored.Select(n => n.Name).OrderBy(n => n));
+                Assert.Contains("kept", stored.Single(n => n.Name == "kept").Body);
             }
         }
 
@@ -310,12 +315,6 @@ namespace nsquared.Tests
                 Ui.Click(form, "deleteToolStripMenuItem_Click");
                 Assert.Equal(2, menu.DropDownItems.Count);
                 Assert.Empty(new ns.dataaccess.FavoriteDataAccess(new nsquaredSettings().DefaultDatabaseName).GetAll());
-
-                // With no note open nothing is asked.
-                Ui.Click(form, "closeAllToolStripMenuItem_Click");
-                int asked = ui.Captions.Count;
-                Ui.Click(form, "addNoteToFavoritesToolStripMenuItem_Click");
-                Assert.Equal(asked, ui.Captions.Count);
                 form.Dispose();
             }
         }

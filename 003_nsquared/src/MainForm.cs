@@ -551,7 +551,10 @@ namespace n_squared
 
         void pasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.pasteMenuItem_Click(sender, e);
+            if (tcNotesPane.TabCount > 0)
+            {
+                this.pasteMenuItem_Click(sender, e);
+            }
         }
 
         void tcNotesPane_ControlAdded(object sender, ControlEventArgs e)
@@ -594,11 +597,18 @@ namespace n_squared
 
         /// <summary>
         /// Only Yes returns true. No and Cancel both return false, so callers close the tab either
-        /// way.
+        /// way. The note's tab is the selected one; when it is marked edited, the note first takes
+        /// the editor's content the way Save All gives it.
         /// </summary>
         bool CheckSaveNote(ns.businessobjects.Note currentNote)
         {
             bool save = false;
+
+            if (currentNote != null && tcNotesPane.SelectedTab.Text.EndsWith("*"))
+            {
+                RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
+                currentNote.Body = currentNote.StoreLocation == ns.businessobjects.NoteStorageLocations.FileSystem ? rtb.Text : rtb.Rtf;
+            }
 
             if (currentNote != null && currentNote.HasChanges)
             {
@@ -1130,7 +1140,7 @@ namespace n_squared
             saveFileDialog.OverwritePrompt = true;
             saveFileDialog.Title = "Save Note";
 
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (tcNotesPane.TabCount > 0 && saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 ns.businessobjects.Note currentNote = tcNotesPane.SelectedTab.Tag as ns.businessobjects.Note;
                 // The note takes the dialog's full path as its name and tab text. Save is called
@@ -1236,7 +1246,7 @@ namespace n_squared
         /// </summary>
         void findNextToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(this.textToFind))
+            if (tcNotesPane.TabCount > 0 && !string.IsNullOrEmpty(this.textToFind))
             {
                 RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
                 if (continueFindLocation == 0)
