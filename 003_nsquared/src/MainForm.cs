@@ -580,19 +580,40 @@ namespace n_squared
 
                 if(saveNote)
                 {
-                    try
-                    {
-                        m_DataLayer.Save(currentNote);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show("Saving the note failed; Description:" + ex.Message,
-                            "Save Note Failed",
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Error);
-                    }
+                    StoreNote(currentNote);
                 }
             }
+        }
+
+        /// <summary>
+        /// Saves through the data layer; a failure is shown and false returned, and the note stays
+        /// changed.
+        /// </summary>
+        bool StoreNote(ns.businessobjects.Note a_Note)
+        {
+            try
+            {
+                m_DataLayer.Save(a_Note);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Saving the note failed; Description:" + ex.Message,
+                    "Save Note Failed",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The note of the selected tab takes the editor's content: a note file its plain text, a
+        /// note kept in the database its Rtf, so its formatting is saved.
+        /// </summary>
+        void TakeEditorContent(ns.businessobjects.Note a_Note)
+        {
+            RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
+            a_Note.Body = a_Note.StoreLocation == ns.businessobjects.NoteStorageLocations.FileSystem ? rtb.Text : rtb.Rtf;
         }
 
         /// <summary>
@@ -606,8 +627,7 @@ namespace n_squared
 
             if (currentNote != null && tcNotesPane.SelectedTab.Text.EndsWith("*"))
             {
-                RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
-                currentNote.Body = currentNote.StoreLocation == ns.businessobjects.NoteStorageLocations.FileSystem ? rtb.Text : rtb.Rtf;
+                TakeEditorContent(currentNote);
             }
 
             if (currentNote != null && currentNote.HasChanges)
@@ -792,10 +812,7 @@ namespace n_squared
             {
                 tcNotesPane.SelectedTab = page;
                 ns.businessobjects.Note currentNote = page.Tag as ns.businessobjects.Note;
-                // A note kept in the database takes the editor's Rtf, so its formatting is saved;
-                // a note file takes the plain text.
-                RichTextBox rtb = tcNotesPane.SelectedTab.Controls[0] as RichTextBox;
-                currentNote.Body = currentNote.StoreLocation == ns.businessobjects.NoteStorageLocations.FileSystem ? rtb.Text : rtb.Rtf;
+                TakeEditorContent(currentNote);
                 SaveNote(currentNote);
             }
         }
@@ -1149,17 +1166,9 @@ namespace n_squared
                 currentNote.Name = saveFileDialog.FileName;
                 currentNote.StoreLocation = ns.businessobjects.NoteStorageLocations.FileSystem;
 
-                try
+                if (StoreNote(currentNote))
                 {
-                    m_DataLayer.Save(currentNote);
                     tcNotesPane.SelectedTab.Text = currentNote.Name;
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show("Saving the note failed; Description:" + ex.Message,
-                        "Save Note Failed",
-                        MessageBoxButtons.OK,
-                        MessageBoxIcon.Error);
                 }
             }
         }
