@@ -71,8 +71,7 @@ namespace veldevik.util
       ms.Close();
 
       ms = new MemoryStream();
-      ICryptoTransform ict = a_Encryptor;
-      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+      CryptoStream cs = new CryptoStream(ms, a_Encryptor, CryptoStreamMode.Write);
 
       cs.Write(bytes, 0, bytes.Length);
       cs.FlushFinalBlock();
@@ -89,11 +88,10 @@ namespace veldevik.util
     protected object Decrypt(object a_Object, ICryptoTransform a_Decryptor)
     {
 
-      ICryptoTransform ict = a_Decryptor;
-      byte[] encryptedObject = (byte[])Convert.ChangeType(a_Object, typeof(byte[]));
+      byte[] encryptedObject = (byte[])a_Object;
 
       MemoryStream ms = new MemoryStream(encryptedObject.Length);
-      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
+      CryptoStream cs = new CryptoStream(ms, a_Decryptor, CryptoStreamMode.Write);
       cs.Write(encryptedObject, 0, encryptedObject.Length);
       cs.FlushFinalBlock();
 
@@ -143,14 +141,12 @@ namespace veldevik.util
                              ICryptoTransform a_Decryptor)
     {
 
-      ICryptoTransform ict = a_Decryptor;
-
       using (FileStream fsStreamRead = a_SourceFile.Open(FileMode.Open, FileAccess.Read, FileShare.Read))
       {
 
         this.OnChanged("Opened source file, beginning encryption");
 
-        CryptoStream cs = new CryptoStream(fsStreamRead, ict, 
+        CryptoStream cs = new CryptoStream(fsStreamRead, a_Decryptor, 
                             CryptoStreamMode.Read);
 
         byte[] byteIn = new byte[a_SourceFile.Length];

@@ -90,7 +90,7 @@ namespace veldevik.util.encryption_algorithms
     public override object Decrypt(object encryptedObject)
     {
       ICryptoTransform ict = CreateDecryptor();
-      byte[] encryptedBytes = (byte[])Convert.ChangeType(encryptedObject, typeof(byte[]));
+      byte[] encryptedBytes = (byte[])encryptedObject;
 
       MemoryStream ms = new MemoryStream(encryptedBytes.Length);
       CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
