@@ -89,9 +89,9 @@ namespace n_squared
             {
                 // Index 0 is the path and index 1 the pattern, matching the array built in
                 // RunWorkerAsync.
-                string path = (workEventArgs.Argument as string[])[0].ToString();
+                string path = (workEventArgs.Argument as string[])[0];
                 Console.WriteLine(path);
-                string filter = (workEventArgs.Argument as string[])[1].ToString();
+                string filter = (workEventArgs.Argument as string[])[1];
                 Console.WriteLine(filter);
 
                 DirectoryInfo info = new DirectoryInfo(path);

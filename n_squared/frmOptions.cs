@@ -52,8 +52,7 @@ namespace n_squared
             // not in the list still shows.
             cbDefaultEncryptionAlgorithm.Text = m_Settings.DefaultEncryptionAlgorithm;
 
-            Array values = Enum.GetValues(typeof(NoteStorageLocations));
-            cbDefaultStorageType.DataSource = values;
+            cbDefaultStorageType.DataSource = Enum.GetValues(typeof(NoteStorageLocations));
             // DataSource must be set before SelectedItem so the parsed enum value is among the
             // items. Enum.Parse throws if the stored string is not a member name.
             cbDefaultStorageType.SelectedItem = Enum.Parse(

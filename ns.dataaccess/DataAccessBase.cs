@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Db4objects.Db4o;
 using Db4objects.Db4o.Config;
-using ns.dataaccess;
 
 namespace ns.dataaccess
 {

@@ -37,8 +37,7 @@ namespace ns.dataaccess
            // same pair is removed; favorites whose Note is null never match.
            IList<Favorite> resultCollection = m_DataConnection.Query<Favorite>(currentFavorite =>
             {
-                bool success = false;
-                success = string.Equals(currentFavorite.Name, a_Favorite.Name);
+                bool success = string.Equals(currentFavorite.Name, a_Favorite.Name);
                 success &= currentFavorite.Note != null && currentFavorite.Note.Equals(a_Favorite.Note);
                 return success;
             });
