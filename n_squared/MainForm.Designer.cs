@@ -875,7 +875,7 @@ namespace n_squared
             this.addTab.Size = new System.Drawing.Size(23, 22);
             this.addTab.Text = "toolStripButton2";
             this.addTab.ToolTipText = "New Tab";
-            this.addTab.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.addTab.Click += new System.EventHandler(this.addTab_Click);
             // 
             // tsbCloseTab
             // 

@@ -111,11 +111,7 @@ namespace n_squared
         /// </summary>
         void ConfigureLanguagesMenu()
         {
-            var syntaxEngine = ns.dataaccess.LanguageSupportDataAccess.Instance;
-
-            var collection = syntaxEngine.GetAll();
-
-            ConfigureLanguagesMenu(collection);
+            ConfigureLanguagesMenu(ns.dataaccess.LanguageSupportDataAccess.Instance.GetAll());
         }
 
         void ConfigureLanguagesMenu(baselogic.BusinessObjectCollection<ns.businessobjects.SyntaxSettings> settingsCollection)
@@ -297,7 +293,6 @@ namespace n_squared
                 //had to store the RTF in a variable because the wordwrap configuration barfed on me at runtime
                 string rtf = rtb.Rtf;
 
-                // The stored RTF is put back after the wrap change, as the existing comment describes.
                 rtb.WordWrap = this.wordWrapToolStripMenuItem.Checked;
                 rtb.Rtf = rtf;
             }
@@ -362,9 +357,7 @@ namespace n_squared
         {
             if (tcNotesPane.TabCount > 0)
             {
-                var n = tcNotesPane.SelectedTab.Tag as ns.businessobjects.Note;
-
-                return n;
+                return tcNotesPane.SelectedTab.Tag as ns.businessobjects.Note;
             }
 
             return null;
@@ -679,7 +672,6 @@ namespace n_squared
                 MessageBoxIcon.Question) == DialogResult.OK)
             {
                 ns.businessobjects.Note currentNote = GetCurrentNote();
-                // Favorites are deleted before the note itself, as the existing comment explains.
                 var favoritesReferringToCurrentNote = GetReferringFavorites(currentNote);
                 if (favoritesReferringToCurrentNote.Count > 0)
                 {
@@ -724,7 +716,7 @@ namespace n_squared
             return noteReferralFavorite;
         }
 
-        void toolStripButton2_Click(object sender, EventArgs e)
+        void addTab_Click(object sender, EventArgs e)
         {
             // The default name counts the open tabs, so with two tabs open the new note is
             // "text3.txt".
@@ -751,9 +743,9 @@ namespace n_squared
         {
             // The path is resolved against the current working directory, so the page is found
             // only when the process starts in the folder that holds Resources.
-            webBrowser WebBrowser = new webBrowser(System.Environment.CurrentDirectory + "\\Resources\\aboutNSquared.htm");
-            WebBrowser.Text = "About n-squared";
-            WebBrowser.ShowDialog();
+            webBrowser aboutPage = new webBrowser(System.Environment.CurrentDirectory + "\\Resources\\aboutNSquared.htm");
+            aboutPage.Text = "About n-squared";
+            aboutPage.ShowDialog();
         }
 
         void exitNoteSakeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1021,7 +1013,7 @@ namespace n_squared
                     tcNotesPane.SelectedTab.Controls.Add(xmlEditor);
                     tcNotesPane.SelectedTab.Controls[0].Hide();
                 }
-                catch (XmlException xEx)
+                catch (XmlException)
                 {
                     MessageBox.Show("The XML data cannot be shown in a datagrid; the XML data may be corrupt",
                         "Invalid XML Data",
@@ -1127,7 +1119,7 @@ namespace n_squared
 
         void quickNewNoteInNewTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            toolStripButton2_Click(sender, e);
+            addTab_Click(sender, e);
         }
 
         void saveNoteToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -1196,9 +1188,7 @@ namespace n_squared
 
                 foreach (ns.businessobjects.SyntaxSettings settings in saveLanguageEventArgs.LanguageSettings)
                 {
-
-                    var lsda = ns.dataaccess.LanguageSupportDataAccess.Instance;
-                    lsda.Save(settings);
+                    ns.dataaccess.LanguageSupportDataAccess.Instance.Save(settings);
                 }
 
                 // The menu is rebuilt from the list the dialog returned, not from storage. The old

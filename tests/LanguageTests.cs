@@ -52,7 +52,7 @@ namespace nsquared.Tests
                 AddLanguage(form, "C", "//", "int", "return");
                 Assert.NotNull(LanguageItem(form, "C"));
 
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 var rtb = Ui.Editor(form);
                 rtb.Text = "int x = 42; // answer\nreturn \"hi\";";
                 LanguageItem(form, "C").PerformClick();
@@ -107,7 +107,7 @@ namespace nsquared.Tests
                 form.Dispose();
 
                 form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Editor(form).Text = "select name from people -- all";
                 LanguageItem(form, "MySQL").PerformClick();
                 ui.Type("query1");

@@ -26,7 +26,7 @@ namespace nsquared.Tests
                     Ui.Find<Button>(f, "btnOK").PerformClick();
                 });
                 Ui.Click(form, "inNewTabToolStripMenuItem_Click");
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
 
                 Assert.True(refused);
                 Assert.Equal("The name you have entered for the note cannot be saved to the file system.", message);
@@ -87,11 +87,11 @@ namespace nsquared.Tests
             {
                 var form = ui.StartWithNote("");
                 var tabs = Ui.Tabs(form);
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Assert.Equal(1, tabs.SelectedIndex);
                 tabs.SelectedIndex = 0;
                 Ui.Click(form, "tsbCloseTab_Click");
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 ui.Type("");
                 Ui.Click(form, "newNoteInNewTabToolStripMenuItem_Click");
 
@@ -108,7 +108,7 @@ namespace nsquared.Tests
             using (var ui = new Ui())
             {
                 var form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Editor(form).Text = "one line";
                 ui.Type("plan");
                 for (int i = 0; i < 3; i++)
@@ -152,9 +152,9 @@ namespace nsquared.Tests
                 File.WriteAllText(gone, "four");
                 var form = ui.Start(kept, gone);
                 Directory.Delete(Path.GetDirectoryName(gone), true);
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Edit(form, "one");
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Edit(form, "two");
                 Ui.Editor(form).Select(0, 2);
                 Ui.Editor(form).SelectionColor = System.Drawing.Color.Red;
@@ -220,15 +220,15 @@ namespace nsquared.Tests
             {
                 // Typed, and closed before the editor is left.
                 var form = ui.Start();
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Editor(form).Text = "kept";
                 ui.Press(DialogResult.Yes).Type("kept");
                 Ui.Click(form, "tsbCloseTab_Click");
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Edit(form, "dropped");
                 ui.Press(DialogResult.No);
                 Ui.Click(form, "closeAllToolStripMenuItem_Click");
-                Ui.Click(form, "toolStripButton2_Click");
+                Ui.Click(form, "addTab_Click");
                 Ui.Edit(form, "on exit");
                 ui.Press(DialogResult.Yes).Press(DialogResult.Yes).Type("on exit");
                 form.Close();

@@ -133,7 +133,7 @@ namespace nsquared.Tests
         public MainForm StartWithNote(string a_Text)
         {
             var form = Start();
-            Click(form, "toolStripButton2_Click");
+            Click(form, "addTab_Click");
             Edit(form, a_Text);
             return form;
         }
