@@ -142,7 +142,6 @@ namespace ns.dataaccess
            }
            return result;
         }
-        #region new  
         /// <summary>
         /// Returns null when the file does not exist.
         /// </summary>
@@ -161,7 +160,6 @@ namespace ns.dataaccess
             }
             return null;
         }
-        #endregion
 
         public BusinessObjectCollection<Note> Get(Note queryNote, params string[] FilterByPropertyNames)
         {
