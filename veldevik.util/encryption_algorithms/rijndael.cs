@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO;
 using System.Security.Cryptography;
-using System.Runtime.Serialization.Formatters.Binary;
 
 namespace veldevik.util.encryption_algorithms
 {
@@ -60,50 +59,12 @@ namespace veldevik.util.encryption_algorithms
 
     public override object Encrypt(object serializableObject)
     {
-      BinaryFormatter bf = new BinaryFormatter();
-
-      MemoryStream ms = new MemoryStream();
-      bf.Serialize(ms, serializableObject);
-
-      byte[] bytes = new byte[ms.Length];
-
-      ms.Position = 0;
-      ms.Read(bytes, 0, (int)ms.Length);
-      ms.Close();
-
-      ms = new MemoryStream();
-      ICryptoTransform ict = CreateEncryptor();
-      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
-
-      cs.Write(bytes, 0, bytes.Length);
-      cs.FlushFinalBlock();
-
-      byte[] encryptedBytes = new byte[ms.Length];
-      ms.Position = 0;
-      ms.Read(encryptedBytes, 0, (int)ms.Length);
-      cs.Close();
-      ms.Close();
-
-      return encryptedBytes;
+      return Encrypt(serializableObject, CreateEncryptor());
     }
 
     public override object Decrypt(object encryptedObject)
     {
-      ICryptoTransform ict = CreateDecryptor();
-      byte[] encryptedBytes = (byte[])encryptedObject;
-
-      MemoryStream ms = new MemoryStream(encryptedBytes.Length);
-      CryptoStream cs = new CryptoStream(ms, ict, CryptoStreamMode.Write);
-      cs.Write(encryptedBytes, 0, encryptedBytes.Length);
-      cs.FlushFinalBlock();
-
-      ms.Position = 0;
-
-      BinaryFormatter bf = new BinaryFormatter();
-      object desObject = bf.Deserialize(ms);
-
-      cs.Close();
-      return desObject;
+      return Decrypt(encryptedObject, CreateDecryptor());
     }
 
     public override void Encrypt(FileInfo sourceFile, FileInfo destFile)
